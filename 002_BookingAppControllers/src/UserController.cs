@@ -1,9 +1,7 @@
 using BookingApp.ApplicationServices.Contracts;
-using BookingApp.Common.Entities.Dtos.users;
 using BookingApp.Common.Entities.ReqModels.Users;
 using BookingApp.Common.Entities.ResModel;
 using BookingApp.Common.Entities.ResModel.AuthModels;
-using BookingApp.Common.Entities.ResModel.Users;
 using BookingApp.Common.Entities.ResModel.users;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -8,6 +8,17 @@ namespace BookingApp.Data.Migrations
     public partial class AddedRoomPercentageCharges : Migration
     {
         /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "room_booking_percentage",
+                table: "U_User",
+                type: "int",
+                nullable: false,
+                defaultValue: 0);
+        }
+
+        /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             // Order matters: SQL Server refuses to drop a table that a foreign key still

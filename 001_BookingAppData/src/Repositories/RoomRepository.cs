@@ -1,10 +1,8 @@
 using BookingApp.Common.Entities.Dtos;
 using BookingApp.Common.Entities.ResModel;
 using BookingApp.Common.Entities.ResModel.Address;
-using BookingApp.Common.Models.ReqModels;
 using BookingApp.Common.Models.ReqModels.Room;
 using BookingApp.Common.Models.ReqModels.RoomUpdate;
-using BookingApp.Common.Models.ResModels.amenity;
 using BookingApp.Common.Models.ResModels.Room;
 using BookingApp.Common.Models.ResModels.users;
 using BookingApp.Data.Contracts;
@@ -17,7 +15,6 @@ using SqlDbType = System.Data.SqlDbType;
 using BookingApp.Common.Models.Dtos.Utils;
 using BookingApp.Common.Models.Dtos.Room;
 using BookingApp.Data.Helpers;
-using BookingApp.Common.Entities.ResModel.common;
 
 namespace BookingApp.Data.Repositories
 {

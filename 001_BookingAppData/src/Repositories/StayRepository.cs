@@ -8,6 +8,7 @@ using BookingApp.Common.Models.Dtos.Room;
 using BookingApp.Repositories.Repositories;
 using BookingApp.Common.Models.Dtos.Utils;
 using BookingApp.Common.Models.ResModels.Room;
+using BookingApp.Common.Models.ReqModels.Room;
 
 namespace BookingApp.Data.Repositories
 {
@@ -27,20 +28,46 @@ namespace BookingApp.Data.Repositories
         }
         public async Task<GetFeaturedStaysResModel> getFeaturedStays(PageBaseReqModel req)
         {
+            var dbhelper = new SQLHelper(_context)
+            {
+                StoredProcedureName = "GetFeaturedStays"
+            };
+
+            // The page number and page size are sent unchanged, so how paging is counted and
+            // what out-of-range values do is decided by the stored procedure.
+            dbhelper.Parameters.Add("@PageNo", SqlDbType.Int).Value = req.pageNo;
+            dbhelper.Parameters.Add("@PageSize", SqlDbType.Int).Value = req.pageSize;
+
+            return await Task.FromResult(readStays(dbhelper, "Featured stays retrieved successfully"));
+        }
+
+        /// <summary>
+        /// Search by city and by a word of the room type or description, paged like the featured
+        /// list; GetStays answers the same seven result sets.
+        /// </summary>
+        public async Task<GetFeaturedStaysResModel> getStays(GetStaysReqModel req)
+        {
+            var dbhelper = new SQLHelper(_context) { StoredProcedureName = "GetStays" };
+            dbhelper.Parameters.Add("@PageNo", SqlDbType.Int).Value = req.pageNo;
+            dbhelper.Parameters.Add("@PageSize", SqlDbType.Int).Value = req.pageSize;
+            dbhelper.Parameters.Add("@CityId", SqlDbType.Int).Value = req.cityId;
+            dbhelper.Parameters.Add("@Search", SqlDbType.NVarChar).Value = req.search;
+            return await Task.FromResult(readStays(dbhelper, "Stays retrieved successfully"));
+        }
+
+        public async Task<GetFeaturedStaysResModel> getStayById(int stayId)
+        {
+            var dbhelper = new SQLHelper(_context) { StoredProcedureName = "GetStayById" };
+            dbhelper.Parameters.Add("@RoomId", SqlDbType.Int).Value = stayId;
+            return await Task.FromResult(readStays(dbhelper, "Stay retrieved successfully"));
+        }
+
+        private GetFeaturedStaysResModel readStays(SQLHelper dbhelper, string message)
+        {
             var response = new GetFeaturedStaysResModel();
 
             try
             {
-                var dbhelper = new SQLHelper(_context)
-                {
-                    StoredProcedureName = "GetFeaturedStays"
-                };
-
-                // The page number and page size are sent unchanged, so how paging is counted and
-                // what out-of-range values do is decided by the stored procedure.
-                dbhelper.Parameters.Add("@PageNo", SqlDbType.Int).Value = req.pageNo;
-                dbhelper.Parameters.Add("@PageSize", SqlDbType.Int).Value = req.pageSize;
-
                 // The whole page, all seven result sets, is buffered into one DataSet before any
                 // mapping starts.
                 var ds = dbhelper.ExecDataSet();
@@ -226,7 +253,7 @@ namespace BookingApp.Data.Repositories
                 // An empty first table is still a success: Status is true, the count is 0 and data
                 // is an empty list.
                 response.Status = true;
-                response.Message = "Featured stays retrieved successfully";
+                response.Message = message;
                 response.ExtraMessage = $"Total rooms found: {featuredStays.Count}";
                 response.data = featuredStays;
             }

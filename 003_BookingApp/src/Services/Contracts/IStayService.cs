@@ -6,6 +6,7 @@ namespace BookingApp.Services.Contracts
 {
     /// <summary>
     /// Read-only stay queries; single and list calls share one result type.
+    /// Guest-facing stay queries; all three return the featured-stays result model.
     /// </summary>
     public interface IStayService
     {
@@ -14,6 +15,9 @@ namespace BookingApp.Services.Contracts
 
         Task<GetFeaturedStaysResModel> getStays(GetStaysReqModel req);
 
+        /// <summary>
+        /// A single stay lookup still returns the list-shaped featured result model.
+        /// </summary>
         Task<GetFeaturedStaysResModel> getStayById(int stayId);
     }
 }

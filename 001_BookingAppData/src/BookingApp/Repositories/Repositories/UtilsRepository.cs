@@ -1,11 +1,9 @@
-using BookingApp.Common.DatabaseContexts;
+using BookingApp.ApplicationServices.Contracts;
 using BookingApp.Common.Entities.Dtos.Utils;
-using BookingApp.Common.Entities.Models;
-using BookingApp.Common.Entities.ReqModel.Utils;
 using BookingApp.Common.Entities.ResModel;
 using BookingApp.Common.Entities.ResModel.Utils;
-using BookingApp.Common.Helpers;
 using BookingApp.Common.Models;
+using BookingApp.Common.Models.Dtos.Room;
 using BookingApp.Common.Models.Dtos.Utils;
 using BookingApp.Common.Models.ResModels.Utils;
 using BookingApp.Data.DatabaseContexts;
@@ -652,6 +650,111 @@ namespace BookingApp.Repositories.Repositories
             // Awaits an already completed task, so the method runs synchronously on the caller's
             // thread.
             return await Task.FromResult(res);
+        }
+
+        /// <summary>
+        /// The common facilities of one category, as rooms and vehicles pick them.
+        /// </summary>
+        public Task<GetFacilitiesByCategoryResModel> GetFacilitiesByCategory(int catId)
+        {
+            GetFacilitiesByCategoryResModel res = new GetFacilitiesByCategoryResModel();
+            try
+            {
+                foreach (var f in _context.SCommonFacilities.Where(x => x.CatId == catId).ToList())
+                {
+                    res.data.Add(new FacilityViewModel { FacilityId = f.FacId, Facility = f.Facility, Icon = f.Icon });
+                }
+                res.Status = true;
+                res.Message = "successfully";
+            }
+            catch (Exception ex)
+            {
+                res.Status = false;
+                res.Message = ex.Message;
+            }
+            return Task.FromResult(res);
+        }
+
+        public Task<GetCitiesResModel> getAllCities()
+        {
+            return getCitiesResModel(_context.SCities);
+        }
+
+        /// <summary>
+        /// Flag 1: the cities of listed stays (active, verified, not deleted rooms, by the city of
+        /// the address the room names). Any other flag: every city.
+        /// </summary>
+        public Task<GetCitiesResModel> getAllCitiesByFlag(int flag)
+        {
+            IQueryable<SCity> cities = _context.SCities;
+            switch (flag)
+            {
+                case 1:
+                    var stayCityIds = from room in _context.RRooms
+                                      join address in _context.UAddresses on room.RoomAddress equals address.AddressId
+                                      where room.IsActive && room.IsVerified && !room.IsDeleted
+                                      select address.CityId;
+                    cities = cities.Where(x => stayCityIds.Contains(x.CityId));
+                    break;
+            }
+            return getCitiesResModel(cities);
+        }
+
+        private Task<GetCitiesResModel> getCitiesResModel(IQueryable<SCity> cities)
+        {
+            GetCitiesResModel res = new GetCitiesResModel();
+            try
+            {
+                foreach (var cty in cities.OrderBy(x => x.CityName).ToList())
+                {
+                    res.data.Add(new CityViewModel { CityId = cty.CityId, CityName = cty.CityName, DivisionId = cty.DivisionId });
+                }
+                res.Status = true;
+                res.Message = "successfully";
+            }
+            catch (Exception ex)
+            {
+                res.Status = false;
+                res.Message = ex.Message;
+            }
+            return Task.FromResult(res);
+        }
+
+        public Task<GetTripBookingTypesResModel> getTripBookingTypes()
+        {
+            GetTripBookingTypesResModel res = new GetTripBookingTypesResModel();
+            return getTripLookup(res, () => res.data.AddRange(_context.STripBookingTypes.Where(x => x.IsActive)
+                .Select(x => new TripLookupDataModel { Id = x.BookingTypeId, Title = x.BookingType })));
+        }
+
+        public Task<GetTripCategoriesResModel> getTripCategories()
+        {
+            GetTripCategoriesResModel res = new GetTripCategoriesResModel();
+            return getTripLookup(res, () => res.data.AddRange(_context.STripCategories.Where(x => x.IsActive)
+                .Select(x => new TripLookupDataModel { Id = x.CategoryId, Title = x.Category, Icon = x.Icon })));
+        }
+
+        public Task<GetTripAllFacilitiesResModel> getTripAllFacilities()
+        {
+            GetTripAllFacilitiesResModel res = new GetTripAllFacilitiesResModel();
+            return getTripLookup(res, () => res.data.AddRange(_context.STripFacilities.Where(x => x.IsActive)
+                .Select(x => new TripLookupDataModel { Id = x.FacilityId, Title = x.Facility, Icon = x.Icon })));
+        }
+
+        private Task<T> getTripLookup<T>(T res, Action fill) where T : BaseResponseModel
+        {
+            try
+            {
+                fill();
+                res.Status = true;
+                res.Message = "successfully";
+            }
+            catch (Exception ex)
+            {
+                res.Status = false;
+                res.Message = ex.Message;
+            }
+            return Task.FromResult(res);
         }
     }
 

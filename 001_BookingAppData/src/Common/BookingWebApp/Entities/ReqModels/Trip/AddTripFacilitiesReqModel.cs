@@ -1,0 +1,8 @@
+namespace BookingWebApp.Common.Entities.ReqModels.Trip
+{
+    public class AddTripFacilitiesReqModel
+    {
+        public int TripId { get; set; }
+        public List<int> Facilities { get; set; } = new List<int>();
+    }
+}

@@ -1,0 +1,7 @@
+namespace BookingApp.Common.Models.ResModels.Vehicle
+{
+    public class GetFeaturedVehiclesResModel : GetVehiclesResModel
+    {
+
+    }
+}

@@ -1,0 +1,95 @@
+using System.Text.RegularExpressions;
+using BookingApp.Data.Entities;
+using Microsoft.EntityFrameworkCore;
+
+namespace BookingApp.Data.DatabaseContexts;
+
+/// <summary>
+/// EF Core context over the MariaDB database. Tables keep the names of the SQL Server schema and
+/// every column is the snake_case of its property name (RoomId is room_id).
+/// </summary>
+public class BookingAppContext : DbContext
+{
+    public BookingAppContext(DbContextOptions<BookingAppContext> options) : base(options)
+    {
+    }
+
+    public virtual DbSet<RRoom> RRooms { get; set; }
+    public virtual DbSet<RRoomBed> RRoomBeds { get; set; }
+    public virtual DbSet<RRoomCapacity> RRoomCapacities { get; set; }
+    public virtual DbSet<RRoomFacility> RRoomFacilities { get; set; }
+    public virtual DbSet<RRoomGallery> RRoomGalleries { get; set; }
+    public virtual DbSet<RRoomNearbyPlace> RRoomNearbyPlaces { get; set; }
+    public virtual DbSet<SBedType> SBedTypes { get; set; }
+    public virtual DbSet<SBusinessType> SBusinessTypes { get; set; }
+    public virtual DbSet<SCity> SCities { get; set; }
+    public virtual DbSet<SCommonFacility> SCommonFacilities { get; set; }
+    public virtual DbSet<SCountry> SCountries { get; set; }
+    public virtual DbSet<SDivision> SDivisions { get; set; }
+    public virtual DbSet<SFacilityCat> SFacilityCats { get; set; }
+    public virtual DbSet<SProvince> SProvinces { get; set; }
+    public virtual DbSet<SRole> SRoles { get; set; }
+    public virtual DbSet<SRoomType> SRoomTypes { get; set; }
+    public virtual DbSet<STripBookingType> STripBookingTypes { get; set; }
+    public virtual DbSet<STripCategory> STripCategories { get; set; }
+    public virtual DbSet<STripFacility> STripFacilities { get; set; }
+    public virtual DbSet<UAddress> UAddresses { get; set; }
+    public virtual DbSet<UMerchantGallery> UMerchantGalleries { get; set; }
+    public virtual DbSet<UUser> UUsers { get; set; }
+    public virtual DbSet<UUserDetail> UUserDetails { get; set; }
+
+    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    {
+        modelBuilder.Entity<RRoom>(e =>
+        {
+            e.ToTable("R_Room").HasKey(x => x.RoomId);
+            e.HasOne(x => x.Owner).WithMany(x => x.RRooms).HasForeignKey(x => x.OwnerId);
+        });
+        modelBuilder.Entity<RRoomBed>(e =>
+        {
+            e.ToTable("R_RoomBed").HasKey(x => x.RoomId);
+            e.HasOne(x => x.Room).WithOne(x => x.RRoomBed).HasForeignKey<RRoomBed>(x => x.RoomId);
+        });
+        modelBuilder.Entity<RRoomCapacity>(e =>
+        {
+            e.ToTable("R_RoomCapacity").HasKey(x => x.RoomId);
+            e.HasOne(x => x.Room).WithOne(x => x.RRoomCapacity).HasForeignKey<RRoomCapacity>(x => x.RoomId);
+        });
+        modelBuilder.Entity<RRoomFacility>().ToTable("R_Room_facilities");
+        modelBuilder.Entity<RRoomGallery>().ToTable("R_RoomGallery");
+        modelBuilder.Entity<RRoomNearbyPlace>().ToTable("R_RoomNearbyPlaces").HasKey(x => x.NearyId);
+        modelBuilder.Entity<SBedType>().ToTable("S_BedTypes").HasKey(x => x.BedTypeId);
+        modelBuilder.Entity<SBusinessType>().ToTable("S_Business_Type").HasKey(x => x.BusinessTypeId);
+        modelBuilder.Entity<SCity>().ToTable("S_City").HasKey(x => x.CityId);
+        modelBuilder.Entity<SCommonFacility>().ToTable("S_Common_facilities").HasKey(x => x.FacId);
+        modelBuilder.Entity<SCountry>().ToTable("S_Country").HasKey(x => x.CountryId);
+        modelBuilder.Entity<SDivision>().ToTable("S_Division").HasKey(x => x.DivId);
+        modelBuilder.Entity<SFacilityCat>().ToTable("S_FacilityCat").HasKey(x => x.FacilityTypeId);
+        modelBuilder.Entity<SProvince>().ToTable("S_Province").HasKey(x => x.ProvinceId);
+        modelBuilder.Entity<SRole>().ToTable("S_Role").HasKey(x => x.RoleId);
+        modelBuilder.Entity<SRoomType>().ToTable("S_RoomType").HasKey(x => x.RoomTypeId);
+        modelBuilder.Entity<STripBookingType>().ToTable("S_TripBookingType").HasKey(x => x.BookingTypeId);
+        modelBuilder.Entity<STripCategory>().ToTable("S_TripCategory").HasKey(x => x.CategoryId);
+        modelBuilder.Entity<STripFacility>().ToTable("S_TripFacility").HasKey(x => x.FacilityId);
+        modelBuilder.Entity<UAddress>().ToTable("U_Address").HasKey(x => x.AddressId);
+        modelBuilder.Entity<UMerchantGallery>().ToTable("U_MerchantGallery");
+        modelBuilder.Entity<UUser>(e =>
+        {
+            e.ToTable("U_User").HasKey(x => x.UserId);
+            e.HasOne(x => x.UserTypeNavigation).WithMany(x => x.UUsers).HasForeignKey(x => x.UserType);
+        });
+        modelBuilder.Entity<UUserDetail>(e =>
+        {
+            e.ToTable("U_UserDetails").HasKey(x => x.MerchantId);
+            e.HasOne(x => x.Merchant).WithOne(x => x.UUserDetail).HasForeignKey<UUserDetail>(x => x.MerchantId);
+        });
+
+        foreach (var entity in modelBuilder.Model.GetEntityTypes())
+        {
+            foreach (var property in entity.GetProperties())
+            {
+                property.SetColumnName(Regex.Replace(property.Name, "(?<=[a-z0-9])([A-Z])|(?<=[A-Z])([A-Z])(?=[a-z])", "_$1$2").ToLower());
+            }
+        }
+    }
+}
