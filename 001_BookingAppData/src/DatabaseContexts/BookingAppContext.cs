@@ -6,7 +6,8 @@ namespace BookingApp.Data.DatabaseContexts;
 
 /// <summary>
 /// EF Core context over the MariaDB database. Tables keep the names of the SQL Server schema and
-/// every column is the snake_case of its property name (RoomId is room_id).
+/// every column is the snake_case of its property name (RoomId is room_id). Strings the schema leaves
+/// optional are marked so, whatever their nullability in the entity.
 /// </summary>
 public class BookingAppContext : DbContext
 {
@@ -62,7 +63,11 @@ public class BookingAppContext : DbContext
         modelBuilder.Entity<SBusinessType>().ToTable("S_Business_Type").HasKey(x => x.BusinessTypeId);
         modelBuilder.Entity<SCity>().ToTable("S_City").HasKey(x => x.CityId);
         modelBuilder.Entity<SCommonFacility>().ToTable("S_Common_facilities").HasKey(x => x.FacId);
-        modelBuilder.Entity<SCountry>().ToTable("S_Country").HasKey(x => x.CountryId);
+        modelBuilder.Entity<SCountry>(e =>
+        {
+            e.ToTable("S_Country").HasKey(x => x.CountryId);
+            e.Property(x => x.Flag).IsRequired(false);
+        });
         modelBuilder.Entity<SDivision>().ToTable("S_Division").HasKey(x => x.DivId);
         modelBuilder.Entity<SFacilityCat>().ToTable("S_FacilityCat").HasKey(x => x.FacilityTypeId);
         modelBuilder.Entity<SProvince>().ToTable("S_Province").HasKey(x => x.ProvinceId);
@@ -71,16 +76,25 @@ public class BookingAppContext : DbContext
         modelBuilder.Entity<STripBookingType>().ToTable("S_TripBookingType").HasKey(x => x.BookingTypeId);
         modelBuilder.Entity<STripCategory>().ToTable("S_TripCategory").HasKey(x => x.CategoryId);
         modelBuilder.Entity<STripFacility>().ToTable("S_TripFacility").HasKey(x => x.FacilityId);
-        modelBuilder.Entity<UAddress>().ToTable("U_Address").HasKey(x => x.AddressId);
+        modelBuilder.Entity<UAddress>(e =>
+        {
+            e.ToTable("U_Address").HasKey(x => x.AddressId);
+            e.Property(x => x.ZipCode).IsRequired(false);
+            e.Property(x => x.NearestLandmark).IsRequired(false);
+        });
         modelBuilder.Entity<UMerchantGallery>().ToTable("U_MerchantGallery");
         modelBuilder.Entity<UUser>(e =>
         {
             e.ToTable("U_User").HasKey(x => x.UserId);
+            e.Property(x => x.Email).IsRequired(false);
             e.HasOne(x => x.UserTypeNavigation).WithMany(x => x.UUsers).HasForeignKey(x => x.UserType);
         });
         modelBuilder.Entity<UUserDetail>(e =>
         {
             e.ToTable("U_UserDetails").HasKey(x => x.MerchantId);
+            e.Property(x => x.BussinessName).IsRequired(false);
+            e.Property(x => x.BussinessType).IsRequired(false);
+            e.Property(x => x.BussinessDetail).IsRequired(false);
             e.HasOne(x => x.Merchant).WithOne(x => x.UUserDetail).HasForeignKey<UUserDetail>(x => x.MerchantId);
         });
 

@@ -51,7 +51,7 @@ namespace BookingApp.Repositories.Repositories
                 if (!string.IsNullOrEmpty(user.Province.ToString()))
                 {
                     var province = getProvinceById(user.Province ?? 0);
-                    userViewModel.CountryName = province.Name;
+                    userViewModel.ProvinceName = province.Name;
                 }
                 if (!string.IsNullOrEmpty(user.Division.ToString()))
                 {
