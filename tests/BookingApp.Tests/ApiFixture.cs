@@ -74,6 +74,32 @@ public class Api
     }
 
     /// <summary>
+    /// A new country, province, division and city with unique names, through api/Utils; the ids.
+    /// </summary>
+    public async Task<(int Country, int Province, int Division, int City)> NewPlaces()
+    {
+        var name = Guid.NewGuid().ToString("N")[..12];
+        await Post("Utils/addUpdateCountry", new { name = "Country " + name, flag = "flag.png", isActive = true });
+        int country = IdOf(await Get("Utils/GetCountries"), "Country " + name, "name", "countryId");
+        await Post("Utils/addUpdateProvince", new { name = "Prov " + name, countryId = country });
+        int province = IdOf(await Get($"Utils/GetProvince?id={country}"), "Prov " + name, "name", "provinceId");
+        await Post("Utils/addUpdateDivision", new { name = "Div " + name, provinceId = province });
+        int division = IdOf(await Get($"Utils/GetDivisions?id={province}"), "Div " + name, "name", "divId");
+        await Post("Utils/addUpdateCity", new { cityName = "City " + name, divisionId = division });
+        int city = IdOf(await Get($"Utils/getCities?id={division}"), "City " + name, "cityName", "cityId");
+        return (country, province, division, city);
+    }
+
+    /// <summary>
+    /// The id of the item of data whose field has the given value.
+    /// </summary>
+    public static int IdOf(JsonElement list, string value, string field, string idField)
+    {
+        return list.GetProperty("data").EnumerateArray()
+            .Single(x => x.GetProperty(field).GetString() == value).GetProperty(idField).GetInt32();
+    }
+
+    /// <summary>
     /// A multipart upload of a small PNG with the given form fields.
     /// </summary>
     public async Task<JsonElement> Upload(string path, Dictionary<string, string> fields, bool withFile = true)
