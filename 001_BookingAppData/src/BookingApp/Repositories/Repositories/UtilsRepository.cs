@@ -658,21 +658,8 @@ namespace BookingApp.Repositories.Repositories
         public Task<GetFacilitiesByCategoryResModel> GetFacilitiesByCategory(int catId)
         {
             GetFacilitiesByCategoryResModel res = new GetFacilitiesByCategoryResModel();
-            try
-            {
-                foreach (var f in _context.SCommonFacilities.Where(x => x.CatId == catId).ToList())
-                {
-                    res.data.Add(new FacilityViewModel { FacilityId = f.FacId, Facility = f.Facility, Icon = f.Icon });
-                }
-                res.Status = true;
-                res.Message = "successfully";
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
+            return fillList(res, () => res.data.AddRange(_context.SCommonFacilities.Where(x => x.CatId == catId)
+                .Select(f => new FacilityViewModel { FacilityId = f.FacId, Facility = f.Facility, Icon = f.Icon })));
         }
 
         public Task<GetCitiesResModel> getAllCities()
@@ -703,45 +690,35 @@ namespace BookingApp.Repositories.Repositories
         private Task<GetCitiesResModel> getCitiesResModel(IQueryable<SCity> cities)
         {
             GetCitiesResModel res = new GetCitiesResModel();
-            try
-            {
-                foreach (var cty in cities.OrderBy(x => x.CityName).ToList())
-                {
-                    res.data.Add(new CityViewModel { CityId = cty.CityId, CityName = cty.CityName, DivisionId = cty.DivisionId });
-                }
-                res.Status = true;
-                res.Message = "successfully";
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
+            return fillList(res, () => res.data.AddRange(cities.OrderBy(x => x.CityName)
+                .Select(cty => new CityViewModel { CityId = cty.CityId, CityName = cty.CityName, DivisionId = cty.DivisionId })));
         }
 
         public Task<GetTripBookingTypesResModel> getTripBookingTypes()
         {
             GetTripBookingTypesResModel res = new GetTripBookingTypesResModel();
-            return getTripLookup(res, () => res.data.AddRange(_context.STripBookingTypes.Where(x => x.IsActive)
+            return fillList(res, () => res.data.AddRange(_context.STripBookingTypes.Where(x => x.IsActive)
                 .Select(x => new TripLookupDataModel { Id = x.BookingTypeId, Title = x.BookingType })));
         }
 
         public Task<GetTripCategoriesResModel> getTripCategories()
         {
             GetTripCategoriesResModel res = new GetTripCategoriesResModel();
-            return getTripLookup(res, () => res.data.AddRange(_context.STripCategories.Where(x => x.IsActive)
+            return fillList(res, () => res.data.AddRange(_context.STripCategories.Where(x => x.IsActive)
                 .Select(x => new TripLookupDataModel { Id = x.CategoryId, Title = x.Category, Icon = x.Icon })));
         }
 
         public Task<GetTripAllFacilitiesResModel> getTripAllFacilities()
         {
             GetTripAllFacilitiesResModel res = new GetTripAllFacilitiesResModel();
-            return getTripLookup(res, () => res.data.AddRange(_context.STripFacilities.Where(x => x.IsActive)
+            return fillList(res, () => res.data.AddRange(_context.STripFacilities.Where(x => x.IsActive)
                 .Select(x => new TripLookupDataModel { Id = x.FacilityId, Title = x.Facility, Icon = x.Icon })));
         }
 
-        private Task<T> getTripLookup<T>(T res, Action fill) where T : BaseResponseModel
+        /// <summary>
+        /// Runs the fill of a list answer: Status true, or false with the exception's message.
+        /// </summary>
+        private Task<T> fillList<T>(T res, Action fill) where T : BaseResponseModel
         {
             try
             {
