@@ -257,6 +257,69 @@ CREATE TABLE R_RoomGallery (
     CONSTRAINT FK_R_RoomGallery_R_Room FOREIGN KEY (room_id) REFERENCES R_Room (room_id) ON DELETE CASCADE
 );
 
+-- Trips ---------------------------------------------------------------------------------------
+
+CREATE TABLE T_Trip (
+    trip_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    title VARCHAR(500) NOT NULL,
+    description TEXT NULL,
+    category_id INT NOT NULL,
+    booking_type_id INT NOT NULL,
+    city_id INT NOT NULL,
+    no_of_days INT NOT NULL,
+    price_per_person DECIMAL(18, 2) NOT NULL,
+    owner_id INT NOT NULL,
+    franchise INT NOT NULL,
+    created_by INT NOT NULL,
+    is_active TINYINT(1) NOT NULL,
+    is_verified TINYINT(1) NOT NULL,
+    is_deleted TINYINT(1) NOT NULL,
+    created_at DATETIME NOT NULL,
+    modified_at DATETIME NOT NULL,
+    INDEX IX_T_Trip_owner_id (owner_id),
+    INDEX IX_T_Trip_franchise (franchise),
+    CONSTRAINT FK_T_Trip_U_User FOREIGN KEY (owner_id) REFERENCES U_User (user_id) ON DELETE CASCADE,
+    CONSTRAINT FK_T_Trip_S_TripCategory FOREIGN KEY (category_id) REFERENCES S_TripCategory (category_id),
+    CONSTRAINT FK_T_Trip_S_TripBookingType FOREIGN KEY (booking_type_id) REFERENCES S_TripBookingType (booking_type_id),
+    CONSTRAINT FK_T_Trip_S_City FOREIGN KEY (city_id) REFERENCES S_City (city_id)
+);
+
+CREATE TABLE T_TripItineraryDay (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    trip_id INT NOT NULL,
+    day_no INT NOT NULL,
+    title VARCHAR(500) NULL,
+    description TEXT NULL,
+    CONSTRAINT FK_T_TripItineraryDay_T_Trip FOREIGN KEY (trip_id) REFERENCES T_Trip (trip_id) ON DELETE CASCADE
+);
+
+CREATE TABLE T_TripItineraryDayDetail (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    day_id INT NOT NULL,
+    time VARCHAR(50) NULL,
+    title VARCHAR(500) NULL,
+    description TEXT NULL,
+    CONSTRAINT FK_T_TripItineraryDayDetail_T_TripItineraryDay FOREIGN KEY (day_id) REFERENCES T_TripItineraryDay (id) ON DELETE CASCADE
+);
+
+CREATE TABLE T_TripFacility (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    trip_id INT NOT NULL,
+    facility_id INT NOT NULL,
+    CONSTRAINT FK_T_TripFacility_T_Trip FOREIGN KEY (trip_id) REFERENCES T_Trip (trip_id) ON DELETE CASCADE,
+    CONSTRAINT FK_T_TripFacility_S_TripFacility FOREIGN KEY (facility_id) REFERENCES S_TripFacility (facility_id) ON DELETE CASCADE
+);
+
+CREATE TABLE T_TripGallery (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    trip_id INT NOT NULL,
+    file_type VARCHAR(50) NOT NULL,
+    filepath TEXT NOT NULL,
+    caption TEXT NULL,
+    is_active TINYINT(1) NOT NULL DEFAULT 1,
+    CONSTRAINT FK_T_TripGallery_T_Trip FOREIGN KEY (trip_id) REFERENCES T_Trip (trip_id) ON DELETE CASCADE
+);
+
 -- Seed rows the lookups need ------------------------------------------------------------------
 
 INSERT INTO S_Role (role_id, role_name) VALUES

@@ -37,6 +37,11 @@ public class BookingAppContext : DbContext
     public virtual DbSet<UMerchantGallery> UMerchantGalleries { get; set; }
     public virtual DbSet<UUser> UUsers { get; set; }
     public virtual DbSet<UUserDetail> UUserDetails { get; set; }
+    public virtual DbSet<TTrip> TTrips { get; set; }
+    public virtual DbSet<TTripItineraryDay> TTripItineraryDays { get; set; }
+    public virtual DbSet<TTripItineraryDayDetail> TTripItineraryDayDetails { get; set; }
+    public virtual DbSet<TTripFacility> TTripFacilities { get; set; }
+    public virtual DbSet<TTripGallery> TTripGalleries { get; set; }
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
@@ -82,6 +87,36 @@ public class BookingAppContext : DbContext
         {
             e.ToTable("U_UserDetails").HasKey(x => x.MerchantId);
             e.HasOne(x => x.Merchant).WithOne(x => x.UUserDetail).HasForeignKey<UUserDetail>(x => x.MerchantId);
+        });
+
+        modelBuilder.Entity<TTrip>(e =>
+        {
+            e.ToTable("T_Trip").HasKey(x => x.TripId);
+            e.HasOne(x => x.Owner).WithMany().HasForeignKey(x => x.OwnerId);
+            e.HasOne(x => x.Category).WithMany().HasForeignKey(x => x.CategoryId);
+            e.HasOne(x => x.BookingType).WithMany().HasForeignKey(x => x.BookingTypeId);
+            e.HasOne(x => x.City).WithMany().HasForeignKey(x => x.CityId);
+        });
+        modelBuilder.Entity<TTripItineraryDay>(e =>
+        {
+            e.ToTable("T_TripItineraryDay").HasKey(x => x.Id);
+            e.HasOne(x => x.Trip).WithMany(x => x.TTripItineraryDays).HasForeignKey(x => x.TripId);
+        });
+        modelBuilder.Entity<TTripItineraryDayDetail>(e =>
+        {
+            e.ToTable("T_TripItineraryDayDetail").HasKey(x => x.Id);
+            e.HasOne(x => x.Day).WithMany(x => x.TTripItineraryDayDetails).HasForeignKey(x => x.DayId).OnDelete(DeleteBehavior.Cascade);
+        });
+        modelBuilder.Entity<TTripFacility>(e =>
+        {
+            e.ToTable("T_TripFacility").HasKey(x => x.Id);
+            e.HasOne(x => x.Trip).WithMany(x => x.TTripFacilities).HasForeignKey(x => x.TripId);
+            e.HasOne(x => x.Facility).WithMany().HasForeignKey(x => x.FacilityId);
+        });
+        modelBuilder.Entity<TTripGallery>(e =>
+        {
+            e.ToTable("T_TripGallery").HasKey(x => x.Id);
+            e.HasOne(x => x.Trip).WithMany(x => x.TTripGalleries).HasForeignKey(x => x.TripId);
         });
 
         foreach (var entity in modelBuilder.Model.GetEntityTypes())

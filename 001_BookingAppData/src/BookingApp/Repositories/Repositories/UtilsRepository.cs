@@ -696,6 +696,12 @@ namespace BookingApp.Repositories.Repositories
                                       select address.CityId;
                     cities = cities.Where(x => stayCityIds.Contains(x.CityId));
                     break;
+                case 3:
+                    var tripCityIds = from trip in _context.TTrips
+                                      where trip.IsActive && trip.IsVerified && !trip.IsDeleted
+                                      select trip.CityId;
+                    cities = cities.Where(x => tripCityIds.Contains(x.CityId));
+                    break;
             }
             return getCitiesResModel(cities);
         }
