@@ -18,7 +18,7 @@ public class TripTests
     {
         var franchise = await _fixture.Client(1002);
         var merchant = await _fixture.Client(1004);
-        var cityId = await NewCity(merchant);
+        var cityId = (await merchant.NewPlaces()).City;
         var tripId = await NewTrip(merchant, franchise.UserId, cityId, "Lake tour", 1);
         await NewTrip(merchant, franchise.UserId, cityId, "Hill walk", 2);
         Ok(await merchant.Post("TripMng/UpdateTripBasicInfo", TripBody(tripId, merchant.UserId, franchise.UserId, cityId, "Lake tour by boat", 1)));
@@ -71,7 +71,7 @@ public class TripTests
     public async Task GuestBrowsesListedTrips()
     {
         var merchant = await _fixture.Client(1004);
-        var cityId = await NewCity(merchant);
+        var cityId = (await merchant.NewPlaces()).City;
         var word = Guid.NewGuid().ToString("N");
         var tripId = await ListedTrip(merchant, cityId, $"Desert {word}", 3);
         var guest = await _fixture.Client();
@@ -94,7 +94,7 @@ public class TripTests
     {
         var franchise = await _fixture.Client(1002);
         var merchant = await _fixture.Client(1004);
-        var tripId = await NewTrip(merchant, franchise.UserId, await NewCity(merchant), "Status trip", 1);
+        var tripId = await NewTrip(merchant, franchise.UserId, (await merchant.NewPlaces()).City, "Status trip", 1);
 
         var refused = await franchise.Get($"TripMng/updateTripStatus?tripId={tripId}&status=true&isActivated=false");
         Assert.False(refused.GetProperty("status").GetBoolean());
@@ -117,7 +117,7 @@ public class TripTests
     public async Task DeletingADayDeletesItsDetails()
     {
         var merchant = await _fixture.Client(1004);
-        var tripId = await NewTrip(merchant, merchant.UserId, await NewCity(merchant), "Day trip", 1);
+        var tripId = await NewTrip(merchant, merchant.UserId, (await merchant.NewPlaces()).City, "Day trip", 1);
         var dayId = Id(await merchant.Post("TripMng/AddTripItineraryDay", new { tripId, dayNo = 1, title = "Only day" }));
         var firstDetailId = Id(await merchant.Post("TripMng/AddTripItineraryDayDetail", new { dayId, title = "Start" }));
         var secondDetailId = Id(await merchant.Post("TripMng/AddTripItineraryDayDetail", new { dayId, title = "End" }));
@@ -133,8 +133,8 @@ public class TripTests
     public async Task SearchFiltersByWordCategoryAndCity()
     {
         var merchant = await _fixture.Client(1004);
-        var firstCity = await NewCity(merchant);
-        var secondCity = await NewCity(merchant);
+        var firstCity = (await merchant.NewPlaces()).City;
+        var secondCity = (await merchant.NewPlaces()).City;
         var word = Guid.NewGuid().ToString("N");
         var inTitle = await ListedTrip(merchant, firstCity, $"Forest {word}", 1);
         var inDescription = await ListedTrip(merchant, secondCity, "River", 2, $"Calm {word} waters");
@@ -171,27 +171,6 @@ public class TripTests
         Ok(await merchant.Get($"TripMng/updateTripStatus?tripId={tripId}&status=true&isActivated=true"));
         Ok(await franchise.Get($"TripMng/updateTripStatus?tripId={tripId}&status=true&isActivated=false"));
         return tripId;
-    }
-
-    /// <summary>
-    /// A new country, province, division and city, each read back for its id.
-    /// </summary>
-    private static async Task<int> NewCity(Api api)
-    {
-        var name = Guid.NewGuid().ToString("N");
-        Ok(await api.Post("Utils/addUpdateCountry", new { name, flag = "flag.png", isActive = true }));
-        var countryId = Find(await api.Get("Utils/GetCountries"), "name", name, "countryId");
-        Ok(await api.Post("Utils/addUpdateProvince", new { name, countryId }));
-        var provinceId = Find(await api.Get($"Utils/GetProvince?id={countryId}"), "name", name, "provinceId");
-        Ok(await api.Post("Utils/addUpdateDivision", new { name, provinceId }));
-        var divisionId = Find(await api.Get($"Utils/GetDivisions?id={provinceId}"), "name", name, "divId");
-        Ok(await api.Post("Utils/addUpdateCity", new { cityName = name, divisionId }));
-        return Find(await api.Get($"Utils/getCities?id={divisionId}"), "cityName", name, "cityId");
-    }
-
-    private static int Find(JsonElement res, string nameField, string name, string idField)
-    {
-        return res.GetProperty("data").EnumerateArray().Single(x => x.GetProperty(nameField).GetString() == name).GetProperty(idField).GetInt32();
     }
 
     private static async Task<JsonElement> Trip(Api api, int tripId)
