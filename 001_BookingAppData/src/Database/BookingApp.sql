@@ -257,6 +257,78 @@ CREATE TABLE R_RoomGallery (
     CONSTRAINT FK_R_RoomGallery_R_Room FOREIGN KEY (room_id) REFERENCES R_Room (room_id) ON DELETE CASCADE
 );
 
+-- Vehicles ------------------------------------------------------------------------------------
+
+CREATE TABLE V_Vehicle (
+    vehicle_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    title TEXT NULL,
+    make VARCHAR(100) NULL,
+    model VARCHAR(100) NULL,
+    vehicle_type VARCHAR(100) NULL,
+    year INT NOT NULL,
+    seats INT NOT NULL,
+    price_per_day DECIMAL(18, 2) NOT NULL,
+    description TEXT NULL,
+    owner_id INT NOT NULL,
+    franchise INT NOT NULL,
+    created_by INT NOT NULL,
+    is_active TINYINT(1) NOT NULL,
+    is_verified TINYINT(1) NOT NULL,
+    is_deleted TINYINT(1) NOT NULL,
+    created_at DATETIME NOT NULL,
+    modified_at DATETIME NOT NULL,
+    INDEX IX_V_Vehicle_owner_id (owner_id),
+    CONSTRAINT FK_V_Vehicle_U_User FOREIGN KEY (owner_id) REFERENCES U_User (user_id) ON DELETE CASCADE,
+    CONSTRAINT FK_V_Vehicle_U_User_created_by FOREIGN KEY (created_by) REFERENCES U_User (user_id) ON DELETE CASCADE
+);
+
+CREATE TABLE V_VehicleCity (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    vehicle_id INT NOT NULL,
+    city_id INT NOT NULL,
+    CONSTRAINT FK_V_VehicleCity_V_Vehicle FOREIGN KEY (vehicle_id) REFERENCES V_Vehicle (vehicle_id) ON DELETE CASCADE,
+    CONSTRAINT FK_V_VehicleCity_S_City FOREIGN KEY (city_id) REFERENCES S_City (city_id) ON DELETE CASCADE
+);
+
+CREATE TABLE V_Vehicle_facilities (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    vehicle_id INT NOT NULL,
+    cat_id INT NOT NULL,
+    facility_id INT NOT NULL,
+    CONSTRAINT FK_V_Vehicle_facilities_V_Vehicle FOREIGN KEY (vehicle_id) REFERENCES V_Vehicle (vehicle_id) ON DELETE CASCADE,
+    CONSTRAINT FK_V_Vehicle_facilities_S_FacilityCat FOREIGN KEY (cat_id) REFERENCES S_FacilityCat (facility_type_id) ON DELETE CASCADE,
+    CONSTRAINT FK_V_Vehicle_facilities_S_Common_facilities FOREIGN KEY (facility_id) REFERENCES S_Common_facilities (fac_id) ON DELETE CASCADE
+);
+
+CREATE TABLE V_VehicleGallery (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    vehicle_id INT NOT NULL,
+    file_type VARCHAR(50) NOT NULL,
+    filepath TEXT NOT NULL,
+    caption TEXT NULL,
+    is_active TINYINT(1) NOT NULL DEFAULT 1,
+    CONSTRAINT FK_V_VehicleGallery_V_Vehicle FOREIGN KEY (vehicle_id) REFERENCES V_Vehicle (vehicle_id) ON DELETE CASCADE
+);
+
+CREATE TABLE V_VehicleInspection (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    vehicle_id INT NOT NULL,
+    inspection_date DATETIME NOT NULL,
+    title TEXT NULL,
+    remarks TEXT NULL,
+    CONSTRAINT FK_V_VehicleInspection_V_Vehicle FOREIGN KEY (vehicle_id) REFERENCES V_Vehicle (vehicle_id) ON DELETE CASCADE
+);
+
+CREATE TABLE V_VehicleInspectionImage (
+    id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    vehicle_id INT NOT NULL,
+    file_type VARCHAR(50) NOT NULL,
+    filepath TEXT NOT NULL,
+    caption TEXT NULL,
+    is_active TINYINT(1) NOT NULL DEFAULT 1,
+    CONSTRAINT FK_V_VehicleInspectionImage_V_Vehicle FOREIGN KEY (vehicle_id) REFERENCES V_Vehicle (vehicle_id) ON DELETE CASCADE
+);
+
 -- Seed rows the lookups need ------------------------------------------------------------------
 
 INSERT INTO S_Role (role_id, role_name) VALUES

@@ -37,6 +37,12 @@ public class BookingAppContext : DbContext
     public virtual DbSet<UMerchantGallery> UMerchantGalleries { get; set; }
     public virtual DbSet<UUser> UUsers { get; set; }
     public virtual DbSet<UUserDetail> UUserDetails { get; set; }
+    public virtual DbSet<VVehicle> VVehicles { get; set; }
+    public virtual DbSet<VVehicleCity> VVehicleCities { get; set; }
+    public virtual DbSet<VVehicleFacility> VVehicleFacilities { get; set; }
+    public virtual DbSet<VVehicleGallery> VVehicleGalleries { get; set; }
+    public virtual DbSet<VVehicleInspection> VVehicleInspections { get; set; }
+    public virtual DbSet<VVehicleInspectionImage> VVehicleInspectionImages { get; set; }
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
@@ -83,6 +89,22 @@ public class BookingAppContext : DbContext
             e.ToTable("U_UserDetails").HasKey(x => x.MerchantId);
             e.HasOne(x => x.Merchant).WithOne(x => x.UUserDetail).HasForeignKey<UUserDetail>(x => x.MerchantId);
         });
+        modelBuilder.Entity<VVehicle>(e =>
+        {
+            e.ToTable("V_Vehicle").HasKey(x => x.VehicleId);
+            e.HasOne(x => x.Owner).WithMany().HasForeignKey(x => x.OwnerId);
+            e.HasOne(x => x.Creator).WithMany().HasForeignKey(x => x.CreatedBy);
+        });
+        modelBuilder.Entity<VVehicleCity>().ToTable("V_VehicleCity");
+        modelBuilder.Entity<VVehicleFacility>(e =>
+        {
+            e.ToTable("V_Vehicle_facilities");
+            e.HasOne(x => x.Cat).WithMany().HasForeignKey(x => x.CatId);
+            e.HasOne(x => x.Facility).WithMany().HasForeignKey(x => x.FacilityId);
+        });
+        modelBuilder.Entity<VVehicleGallery>().ToTable("V_VehicleGallery");
+        modelBuilder.Entity<VVehicleInspection>().ToTable("V_VehicleInspection");
+        modelBuilder.Entity<VVehicleInspectionImage>().ToTable("V_VehicleInspectionImage");
 
         foreach (var entity in modelBuilder.Model.GetEntityTypes())
         {
