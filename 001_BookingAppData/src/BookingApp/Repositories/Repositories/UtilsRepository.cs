@@ -696,6 +696,12 @@ namespace BookingApp.Repositories.Repositories
                                       select address.CityId;
                     cities = cities.Where(x => stayCityIds.Contains(x.CityId));
                     break;
+                case 2:
+                    var vehicleCityIds = from vehicleCity in _context.VVehicleCities
+                                         where vehicleCity.Vehicle.IsActive && vehicleCity.Vehicle.IsVerified && !vehicleCity.Vehicle.IsDeleted
+                                         select vehicleCity.CityId;
+                    cities = cities.Where(x => vehicleCityIds.Contains(x.CityId));
+                    break;
             }
             return getCitiesResModel(cities);
         }
