@@ -669,7 +669,8 @@ namespace BookingApp.Repositories.Repositories
 
         /// <summary>
         /// Flag 1: the cities of listed stays (active, verified, not deleted rooms, by the city of
-        /// the address the room names). Any other flag: every city.
+        /// the address the room names); 2: the cities listed vehicles serve; 3: the cities listed
+        /// trips go to. Any other flag: every city.
         /// </summary>
         public Task<GetCitiesResModel> getAllCitiesByFlag(int flag)
         {
@@ -682,6 +683,12 @@ namespace BookingApp.Repositories.Repositories
                                       where room.IsActive && room.IsVerified && !room.IsDeleted
                                       select address.CityId;
                     cities = cities.Where(x => stayCityIds.Contains(x.CityId));
+                    break;
+                case 2:
+                    var vehicleCityIds = from vehicleCity in _context.VVehicleCities
+                                         where vehicleCity.Vehicle.IsActive && vehicleCity.Vehicle.IsVerified && !vehicleCity.Vehicle.IsDeleted
+                                         select vehicleCity.CityId;
+                    cities = cities.Where(x => vehicleCityIds.Contains(x.CityId));
                     break;
                 case 3:
                     var tripCityIds = from trip in _context.TTrips
