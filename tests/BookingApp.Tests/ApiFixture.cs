@@ -91,6 +91,15 @@ public class Api
     }
 
     /// <summary>
+    /// The answer, once its status is checked true.
+    /// </summary>
+    public static JsonElement Ok(JsonElement res)
+    {
+        Assert.True(res.GetProperty("status").GetBoolean(), res.ToString());
+        return res;
+    }
+
+    /// <summary>
     /// The id of the item of data whose field has the given value.
     /// </summary>
     public static int IdOf(JsonElement list, string value, string field, string idField)

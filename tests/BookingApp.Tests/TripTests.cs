@@ -1,5 +1,6 @@
 using System.Text.Json;
 using Xunit;
+using static BookingApp.Tests.Api;
 
 namespace BookingApp.Tests;
 
@@ -189,12 +190,6 @@ public class TripTests
         var trip = await Trip(api, tripId);
         Assert.Equal(isActive, trip.GetProperty("isActive").GetBoolean());
         Assert.Equal(isVerified, trip.GetProperty("isVerified").GetBoolean());
-    }
-
-    private static JsonElement Ok(JsonElement res)
-    {
-        Assert.True(res.GetProperty("status").GetBoolean(), res.ToString());
-        return res;
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System.Text.Json;
 using Xunit;
+using static BookingApp.Tests.Api;
 
 namespace BookingApp.Tests;
 
@@ -151,12 +152,6 @@ public class VehicleTests
         Assert.Equal(new[] { byTitle }, page.GetProperty("data").EnumerateArray().Select(x => x.GetProperty("vehicleId").GetInt32()));
     }
 
-    private static JsonElement Ok(JsonElement res)
-    {
-        Assert.True(res.GetProperty("status").GetBoolean(), res.ToString());
-        return res;
-    }
-
     private static async Task<int> CreateVehicle(Api merchant, int franchiseId, string title, string description = "A vehicle")
     {
         var res = Ok(await merchant.Post("Vehicle/CreateVehicle", new { title, make = "Make", model = "Model", vehicleType = "Car", year = 2020, seats = 4, pricePerDay = 50m, description, ownerId = merchant.UserId, franchise = franchiseId }));
@@ -194,29 +189,11 @@ public class VehicleTests
         return res.GetProperty("data").EnumerateArray().Select(x => x.GetProperty("vehicleId").GetInt32()).ToArray();
     }
 
-    /// <summary>
-    /// New cities in a new country, province and division, found back by their unique names.
-    /// </summary>
     private static async Task<List<int>> NewCities(Api api, int count)
     {
-        var name = $"{Guid.NewGuid():N}";
-        Ok(await api.Post("Utils/addUpdateCountry", new { name, flag = "flag.png", isActive = true }));
-        var countryId = IdOf(await api.Get("Utils/GetCountries"), "name", name, "countryId");
-        Ok(await api.Post("Utils/addUpdateProvince", new { name, countryId }));
-        var provinceId = IdOf(await api.Get($"Utils/GetProvince?id={countryId}"), "name", name, "provinceId");
-        Ok(await api.Post("Utils/addUpdateDivision", new { name, provinceId }));
-        var divisionId = IdOf(await api.Get($"Utils/GetDivisions?id={provinceId}"), "name", name, "divId");
         var ids = new List<int>();
         for (var i = 0; i < count; i++)
-        {
-            Ok(await api.Post("Utils/addUpdateCity", new { cityName = $"{name}-{i}", divisionId }));
-            ids.Add(IdOf(await api.Get($"Utils/getCities?id={divisionId}"), "cityName", $"{name}-{i}", "cityId"));
-        }
+            ids.Add((await api.NewPlaces()).City);
         return ids;
-    }
-
-    private static int IdOf(JsonElement list, string nameField, string name, string idField)
-    {
-        return list.GetProperty("data").EnumerateArray().Single(x => x.GetProperty(nameField).GetString() == name).GetProperty(idField).GetInt32();
     }
 }
