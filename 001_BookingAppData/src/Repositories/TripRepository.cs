@@ -246,29 +246,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> DeleteTripItineraryDayDetail(int id)
         {
-            BaseResponseModel res = new BaseResponseModel();
-            try
-            {
-                var obj = _context.TTripItineraryDayDetails.Find(id);
-                if (obj != null)
-                {
-                    _context.TTripItineraryDayDetails.Remove(obj);
-                    _context.SaveChanges();
-                    res.Status = true;
-                    res.Message = "Itinerary detail deleted successfully";
-                }
-                else
-                {
-                    res.Status = false;
-                    res.Message = "Itinerary detail not found";
-                }
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
+            return _commonRepository.removeById(_context.TTripItineraryDayDetails, id, "Itinerary detail deleted successfully", "Itinerary detail not found");
         }
 
         public Task<BaseResponseModel> AddTripFacilities(AddTripFacilitiesReqModel req)
@@ -298,30 +276,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> RemoveTripFacility(int id)
         {
-            BaseResponseModel res = new BaseResponseModel();
-            try
-            {
-                var obj = _context.TTripFacilities.Find(id);
-                if (obj != null)
-                {
-                    _context.TTripFacilities.Remove(obj);
-                    _context.SaveChanges();
-                    res.Status = true;
-                    res.Message = "Facility deleted successfully";
-                    res.ExtraMessage = obj.TripId.ToString();
-                }
-                else
-                {
-                    res.Status = false;
-                    res.Message = "Facility not found";
-                }
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
+            return _commonRepository.removeById(_context.TTripFacilities, id, "Facility deleted successfully", "Facility not found");
         }
 
         public Task<BaseResponseModel> AddTripGallery(string filePath, string caption, string filetype, int tripId)
@@ -353,29 +308,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> delTripGallery(int galleryId)
         {
-            BaseResponseModel res = new BaseResponseModel();
-            try
-            {
-                var file = _context.TTripGalleries.Find(galleryId);
-                if (file != null)
-                {
-                    _context.TTripGalleries.Remove(file);
-                    _context.SaveChanges();
-                    res.Status = true;
-                    res.Message = "File deleted successfully";
-                }
-                else
-                {
-                    res.Status = false;
-                    res.Message = "File not found";
-                }
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message.ToString();
-            }
-            return Task.FromResult(res);
+            return _commonRepository.removeById(_context.TTripGalleries, galleryId, "File deleted successfully", "File not found");
         }
 
         /// <summary>

@@ -159,7 +159,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> delVehicleCity(int id)
         {
-            return removeById(_context.VVehicleCities, id, "Vehicle city deleted successfully");
+            return _commonRepository.removeById(_context.VVehicleCities, id, "Vehicle city deleted successfully", "Record not found");
         }
 
         public Task<GetRoomRemainingFacilitiesResModel> getVehicalRemainingFacilitiesByCat(int vehicalId, int catId)
@@ -219,7 +219,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> delVehicleFacility(int facilityId)
         {
-            return removeById(_context.VVehicleFacilities, facilityId, "Facility deleted successfully");
+            return _commonRepository.removeById(_context.VVehicleFacilities, facilityId, "Facility deleted successfully", "Record not found");
         }
 
         public Task<BaseResponseModel> AddVehicleGallery(string filePath, string caption, string filetype, int vehicleId)
@@ -251,7 +251,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> delVehicleGallery(int galleryId)
         {
-            return removeById(_context.VVehicleGalleries, galleryId, "File deleted successfully");
+            return _commonRepository.removeById(_context.VVehicleGalleries, galleryId, "File deleted successfully", "Record not found");
         }
 
         public Task<GetVehicleGalleryResModel> getVehicleGallery(int vehicleId)
@@ -300,7 +300,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> DelVehicleInspection(int id)
         {
-            return removeById(_context.VVehicleInspections, id, "Vehicle inspection deleted successfully");
+            return _commonRepository.removeById(_context.VVehicleInspections, id, "Vehicle inspection deleted successfully", "Record not found");
         }
 
         public Task<BaseResponseModel> AddVehicleInspectionImage(string filePath, string caption, string filetype, int vehicleId)
@@ -332,7 +332,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> delVehicleInspectionImage(int id)
         {
-            return removeById(_context.VVehicleInspectionImages, id, "File deleted successfully");
+            return _commonRepository.removeById(_context.VVehicleInspectionImages, id, "File deleted successfully", "Record not found");
         }
 
         public Task<GetVehicleInspectionImagesResModel> getVehicleInspectionImages(int vehicleId)
@@ -550,36 +550,6 @@ namespace BookingApp.Data.Repositories
             item.Caption = caption;
             item.FileType = fileType;
             return item;
-        }
-
-        /// <summary>
-        /// Removes the row of the given id: a link to a city or facility, a file or an inspection.
-        /// </summary>
-        private Task<BaseResponseModel> removeById<TEntity>(DbSet<TEntity> rows, int id, string message) where TEntity : class
-        {
-            BaseResponseModel res = new BaseResponseModel();
-            try
-            {
-                var obj = rows.Find(id);
-                if (obj != null)
-                {
-                    rows.Remove(obj);
-                    _context.SaveChanges();
-                    res.Status = true;
-                    res.Message = message;
-                }
-                else
-                {
-                    res.Status = false;
-                    res.Message = "Record not found";
-                }
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Net.Http.Headers;
 using BookingApp.Common.Entities.Dtos;
 using Microsoft.EntityFrameworkCore;
 using BookingApp.Common.Entities.Dtos.Utils;
+using BookingApp.Common.Entities.ResModel;
 
 namespace BookingApp.Repositories.Repositories
 {
@@ -87,6 +88,37 @@ namespace BookingApp.Repositories.Repositories
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Removes the row of the given id (a link, a file, a detail) and answers message, or
+        /// notFoundMessage when no row has it.
+        /// </summary>
+        public Task<BaseResponseModel> removeById<TEntity>(DbSet<TEntity> rows, int id, string message, string notFoundMessage) where TEntity : class
+        {
+            BaseResponseModel res = new BaseResponseModel();
+            try
+            {
+                var obj = rows.Find(id);
+                if (obj != null)
+                {
+                    rows.Remove(obj);
+                    _context.SaveChanges();
+                    res.Status = true;
+                    res.Message = message;
+                }
+                else
+                {
+                    res.Status = false;
+                    res.Message = notFoundMessage;
+                }
+            }
+            catch (Exception ex)
+            {
+                res.Status = false;
+                res.Message = ex.Message;
+            }
+            return Task.FromResult(res);
         }
 
         private CountryViewModel getCountryById(int country)
