@@ -3,7 +3,7 @@ namespace BookingApp.Data.Entities;
 /// <summary>
 /// A file shown for a vehicle. FileType and Filepath are required, Caption is optional.
 /// </summary>
-public class VVehicleGallery
+public class VVehicleGallery : IVehicleFile
 {
     public int Id { get; set; }
 

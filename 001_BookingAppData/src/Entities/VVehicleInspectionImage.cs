@@ -3,7 +3,7 @@ namespace BookingApp.Data.Entities;
 /// <summary>
 /// An inspection image, kept per vehicle rather than per inspection. Caption is optional.
 /// </summary>
-public class VVehicleInspectionImage
+public class VVehicleInspectionImage : IVehicleFile
 {
     public int Id { get; set; }
 

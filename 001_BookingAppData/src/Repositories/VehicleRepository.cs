@@ -224,29 +224,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> AddVehicleGallery(string filePath, string caption, string filetype, int vehicleId)
         {
-            BaseResponseModel res = new BaseResponseModel();
-            try
-            {
-                var obj = new VVehicleGallery();
-                obj.VehicleId = vehicleId;
-                obj.FileType = filetype;
-                obj.Filepath = filePath;
-                obj.Caption = caption;
-                obj.IsActive = true;
-
-                _context.VVehicleGalleries.Add(obj);
-                _context.SaveChanges();
-
-                res.Status = true;
-                res.Message = "Vehicle gallery saved successfully";
-                res.ExtraMessage = "";
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
+            return addVehicleFile(_context.VVehicleGalleries, filePath, caption, filetype, vehicleId, "Vehicle gallery saved successfully");
         }
 
         public Task<BaseResponseModel> delVehicleGallery(int galleryId)
@@ -257,19 +235,7 @@ namespace BookingApp.Data.Repositories
         public Task<GetVehicleGalleryResModel> getVehicleGallery(int vehicleId)
         {
             GetVehicleGalleryResModel res = new GetVehicleGalleryResModel();
-            try
-            {
-                res.data = _context.VVehicleGalleries.Where(x => x.VehicleId == vehicleId).ToList()
-                    .Select(f => toFileViewModel(f.Id, f.Filepath, f.Caption, f.FileType)).ToList();
-                res.Status = true;
-                res.Message = "successfully";
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message.ToString();
-            }
-            return Task.FromResult(res);
+            return vehicleFiles(res, _context.VVehicleGalleries, vehicleId, files => res.data = files);
         }
 
         public Task<BaseResponseModel> AddVehicleInspection(VehicleInspectionDataModel req)
@@ -305,29 +271,7 @@ namespace BookingApp.Data.Repositories
 
         public Task<BaseResponseModel> AddVehicleInspectionImage(string filePath, string caption, string filetype, int vehicleId)
         {
-            BaseResponseModel res = new BaseResponseModel();
-            try
-            {
-                var obj = new VVehicleInspectionImage();
-                obj.VehicleId = vehicleId;
-                obj.FileType = filetype;
-                obj.Filepath = filePath;
-                obj.Caption = caption;
-                obj.IsActive = true;
-
-                _context.VVehicleInspectionImages.Add(obj);
-                _context.SaveChanges();
-
-                res.Status = true;
-                res.Message = "Vehicle inspection image saved successfully";
-                res.ExtraMessage = "";
-            }
-            catch (Exception ex)
-            {
-                res.Status = false;
-                res.Message = ex.Message;
-            }
-            return Task.FromResult(res);
+            return addVehicleFile(_context.VVehicleInspectionImages, filePath, caption, filetype, vehicleId, "Vehicle inspection image saved successfully");
         }
 
         public Task<BaseResponseModel> delVehicleInspectionImage(int id)
@@ -338,10 +282,48 @@ namespace BookingApp.Data.Repositories
         public Task<GetVehicleInspectionImagesResModel> getVehicleInspectionImages(int vehicleId)
         {
             GetVehicleInspectionImagesResModel res = new GetVehicleInspectionImagesResModel();
+            return vehicleFiles(res, _context.VVehicleInspectionImages, vehicleId, files => res.data = files);
+        }
+
+        /// <summary>
+        /// Saves a gallery picture or an inspection image of the vehicle.
+        /// </summary>
+        private Task<BaseResponseModel> addVehicleFile<TFile>(DbSet<TFile> rows, string filePath, string caption, string filetype, int vehicleId, string message) where TFile : class, IVehicleFile, new()
+        {
+            BaseResponseModel res = new BaseResponseModel();
             try
             {
-                res.data = _context.VVehicleInspectionImages.Where(x => x.VehicleId == vehicleId).ToList()
-                    .Select(f => toFileViewModel(f.Id, f.Filepath, f.Caption, f.FileType)).ToList();
+                var obj = new TFile();
+                obj.VehicleId = vehicleId;
+                obj.FileType = filetype;
+                obj.Filepath = filePath;
+                obj.Caption = caption;
+                obj.IsActive = true;
+
+                rows.Add(obj);
+                _context.SaveChanges();
+
+                res.Status = true;
+                res.Message = message;
+                res.ExtraMessage = "";
+            }
+            catch (Exception ex)
+            {
+                res.Status = false;
+                res.Message = ex.Message;
+            }
+            return Task.FromResult(res);
+        }
+
+        /// <summary>
+        /// The vehicle's gallery pictures or inspection images, handed to setData.
+        /// </summary>
+        private Task<TRes> vehicleFiles<TRes, TFile>(TRes res, DbSet<TFile> rows, int vehicleId, Action<List<FileViewModel>> setData) where TRes : BaseResponseModel where TFile : class, IVehicleFile
+        {
+            try
+            {
+                setData(rows.Where(x => x.VehicleId == vehicleId).ToList()
+                    .Select(f => toFileViewModel(f.Id, f.Filepath, f.Caption, f.FileType)).ToList());
                 res.Status = true;
                 res.Message = "successfully";
             }
