@@ -109,7 +109,8 @@ namespace BookingApp.Controllers
         public async Task<IActionResult> delRoom(int roomId)
         {
             var res = new BaseResponseModel();
-            res = await _roomService.delRoom(roomId);
+            var user_id = getLoggedinUserId();
+            res = await _roomService.delRoom(roomId, user_id);
             return Ok(res);
         }
 
@@ -196,7 +197,7 @@ namespace BookingApp.Controllers
         public async Task<IActionResult> AddRoomGallery([FromForm] Common.Entities.ReqModels.Users.VerifyMerchantReqModel req)
         {
             var res = new BaseResponseModel();
-           
+            var user_id = getLoggedinUserId();
 
             if (string.IsNullOrEmpty(req.v_doc_type))
             {
@@ -213,6 +214,11 @@ namespace BookingApp.Controllers
             {
                 res.Status = false;
                 res.Message = "File  size is too large.";
+            }
+            else if (!(await _roomService.getRoomByRoomId(req.UserId)).data.Any(x => x.RoomBasicInfo?.OwnerId == user_id || x.RoomBasicInfo?.CreatedBy == user_id))
+            {
+                res.Status = false;
+                res.Message = "Room not found";
             }
             else
             {

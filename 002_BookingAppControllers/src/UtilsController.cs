@@ -4,6 +4,7 @@ using BookingApp.Common.Entities.Dtos.Utils;
 using BookingApp.Common.Entities.ResModel;
 using BookingApp.Common.Entities.ResModel.Utils;
 using BookingApp.Common.Models.ResModels.Utils;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
@@ -107,6 +108,7 @@ namespace BookingApp.Controllers
             return Ok(res);
         }
 
+        [Authorize]
         [HttpPost]
         public async Task<IActionResult> addUpdateCountry(CountryViewModel req)
         {
@@ -124,6 +126,7 @@ namespace BookingApp.Controllers
             return Ok(res);
         }
 
+        [Authorize]
         [HttpPost]
         public async Task<IActionResult> addUpdateProvince(ProvinceViewModel req)
         {
@@ -141,6 +144,7 @@ namespace BookingApp.Controllers
             return Ok(res);
         }
 
+        [Authorize]
         [HttpPost]
         public async Task<IActionResult> addUpdateDivision(AreaViewModel req)
         {
@@ -158,6 +162,7 @@ namespace BookingApp.Controllers
             return Ok(res);
         }
 
+        [Authorize]
         [HttpPost]
         public async Task<IActionResult> addUpdateCity(CityViewModel req)
         {
@@ -175,6 +180,7 @@ namespace BookingApp.Controllers
             return Ok(res);
         }
 
+        [Authorize]
         [HttpDelete]
         public async Task<IActionResult> delCity(int id)
         {
@@ -192,6 +198,7 @@ namespace BookingApp.Controllers
             return Ok(res);
         }
 
+        [Authorize]
         [HttpDelete]
         public async Task<IActionResult> delDivision(int id)
         {

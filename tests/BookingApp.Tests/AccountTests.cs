@@ -1,5 +1,8 @@
 using System.Net;
 using System.Text.Json;
+using BookingApp.Data.DatabaseContexts;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace BookingApp.Tests;
@@ -39,6 +42,8 @@ public class AccountTests
     {
         var api = await _fixture.Client(1005);
         Assert.True(api.UserId > 0);
+        var login = await api.Post("Pub/Login", new { email = api.Email, password = "Secret123" });
+        Assert.Equal(JsonValueKind.Null, login.GetProperty("data").GetProperty("password").ValueKind);
         var users = await api.Post("User/GetUsers", new { userType = 1005, isActive = true, pageNo = 1, pageSize = 5 });
         Assert.True(users.GetProperty("totalCount").GetInt32() >= 1);
     }
@@ -71,6 +76,8 @@ public class AccountTests
         var deleted = await _fixture.Client(1005);
         await admin.Delete($"User/DeleteUser?user_id={deleted.UserId}");
         Assert.StartsWith("Your account is Deleted", await LoginMessage(deleted.Email, "Secret123"));
+        await anonymous.Post("Pub/Register", new { name = "Back", countryCode = "+1", mobile = "1", email = deleted.Email, password = "Secret123", userType = 1005 });
+        Assert.Equal("Login successfully", await LoginMessage(deleted.Email, "Secret123"));
     }
 
     [Fact]
@@ -107,6 +114,8 @@ public class AccountTests
     [Fact]
     public async Task UserListsArePagedWithTheTotalCount()
     {
+        using (var scope = _fixture.Services.CreateScope())
+            scope.ServiceProvider.GetRequiredService<BookingAppContext>().Database.ExecuteSqlRaw("ALTER TABLE U_User AUTO_INCREMENT = 40000");
         var admin = await _fixture.Client(1001);
         for (int i = 0; i < 3; i++)
             await admin.Post("User/CreateStaff", NewUser("Paged"));
@@ -126,10 +135,14 @@ public class AccountTests
         Assert.StartsWith("Country ", data.GetProperty("countryName").GetString());
         Assert.StartsWith("Prov ", data.GetProperty("provinceName").GetString());
         Assert.StartsWith("City ", data.GetProperty("cityName").GetString());
+        Assert.Equal(JsonValueKind.Null, data.GetProperty("password").ValueKind);
 
         Assert.Equal("Old password is wrong.", (await api.Post("User/ChangePassword", new { userId = api.UserId, oldPassword = "nope", newPassword = "Other456" })).GetProperty("message").GetString());
         Assert.True((await api.Post("User/ChangePassword", new { userId = api.UserId, oldPassword = "Secret123", newPassword = "Other456" })).GetProperty("status").GetBoolean());
         Assert.True((await api.Post("Pub/Login", new { email = api.Email, password = "Other456" })).GetProperty("status").GetBoolean());
+        var newEmail = "new" + api.Email;
+        Assert.Equal(newEmail, (await api.Post("User/UpdateProfile", new { email = newEmail })).GetProperty("data").GetProperty("email").GetString());
+        Assert.True((await api.Post("Pub/Login", new { email = newEmail, password = "Other456" })).GetProperty("status").GetBoolean());
 
         var upload = await api.Upload("User/uploadProfImage", new() { ["v_doc_type"] = "logo", ["UserId"] = api.UserId.ToString() });
         var path = upload.GetProperty("extraMessage").GetString()!;

@@ -1,3 +1,4 @@
+using System.Net.Http.Json;
 using Xunit;
 
 namespace BookingApp.Tests;
@@ -15,8 +16,11 @@ public class PlaceTests
     [Fact]
     public async Task PlacesAreAddedUpdatedListedByParentAndDeleted()
     {
-        var api = await _fixture.Client();
+        var api = await _fixture.Client(1001);
         var places = await api.NewPlaces();
+        var anonymous = await _fixture.Client();
+        Assert.Equal(System.Net.HttpStatusCode.Unauthorized, (await anonymous.Http.PostAsJsonAsync("api/Utils/addUpdateCountry", new { name = "Anon", isActive = true })).StatusCode);
+        Assert.Equal(System.Net.HttpStatusCode.Unauthorized, (await anonymous.Http.DeleteAsync($"api/Utils/delCity?id={places.City}")).StatusCode);
 
         Assert.Equal("Country updated successfully", (await api.Post("Utils/addUpdateCountry", new { countryId = places.Country, name = "Renamed " + places.Country, flag = "f.png", isActive = true })).GetProperty("message").GetString());
         Assert.Equal("Province updated successfully", (await api.Post("Utils/addUpdateProvince", new { provinceId = places.Province, name = "Prov2", countryId = places.Country })).GetProperty("message").GetString());
@@ -39,7 +43,7 @@ public class PlaceTests
     [Fact]
     public async Task DeletesAndUpdatesOfMissingPlacesAreRefused()
     {
-        var api = await _fixture.Client();
+        var api = await _fixture.Client(1001);
         Assert.Equal("Id is required", (await api.Delete("Utils/delCity?id=0")).GetProperty("message").GetString());
         Assert.Equal("Id is required", (await api.Delete("Utils/delDivision?id=0")).GetProperty("message").GetString());
         Assert.False((await api.Delete("Utils/delCity?id=999999")).GetProperty("status").GetBoolean());

@@ -71,6 +71,9 @@ public class RoomTests
         await merchant.Post("Room/updateRoomPolicy", new { roomId = room, checkIn = "15:00", checkOut = "12:00", cancelPolicy = "48h", ageRestriction = "none", requiredDoc = "Passport", petsAllowed = true });
         await merchant.Get($"Room/updateRoomAddress?roomId={room}&addressId={address}");
         await MakeSubmittable(merchant, room);
+        var stranger = await _fixture.Client(1004);
+        Assert.Equal("Room not found", (await stranger.Upload("Room/AddRoomGallery", new() { ["v_doc_type"] = "Mine", ["UserId"] = room.ToString() })).GetProperty("message").GetString());
+        Assert.Equal("Room not found", (await stranger.Delete($"Room/delRoom?roomId={room}")).GetProperty("message").GetString());
         Assert.Single((await merchant.Get($"Room/getRoomNearbyPlaces?roomId={room}")).GetProperty("data").EnumerateArray());
         Assert.Equal(3, (await merchant.Get($"Room/GetRoomGallery?id={room}")).GetProperty("data").GetArrayLength());
 
@@ -96,7 +99,10 @@ public class RoomTests
     public async Task StatusRuleNamesWhatTheRoomLacksAndNeedsASubmitBeforeVerifying()
     {
         var (merchant, franchise, _, address) = await Owner();
-        Assert.Equal("Min price should be 1000 per night.", await Status(merchant, await CreateRoom(merchant, franchise, address, "Cheap", price: 500), true, true));
+        int cheap = await CreateRoom(merchant, franchise, address, "Cheap", price: 500);
+        Assert.Equal("Min price should be 1000 per night.", await Status(merchant, cheap, true, true));
+        Assert.Equal("Room updated successfully", await Status(merchant, cheap, false, true));
+        Assert.Equal("Room updated successfully", await Status(franchise, cheap, false, false));
         Assert.Equal("Min room size should be 50 sq feet.", await Status(merchant, await CreateRoom(merchant, franchise, address, "Small", size: 20), true, true));
 
         int room = await CreateRoom(merchant, franchise, address, "Bare");

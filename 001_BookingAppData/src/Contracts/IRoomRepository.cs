@@ -29,7 +29,7 @@ namespace BookingApp.Data.Contracts
         Task<BaseResponseModel> createRoomNearbyPlace(RoomNearbyPlaceViewModel req);
         Task<GetRoomNearbyPlacesResModel> getRoomNearbyPlaces(int roomId);
         Task<BaseResponseModel> delRoomNearbyPlace(int nearbyId);
-        Task<BaseResponseModel> delRoom(int roomId);
+        Task<BaseResponseModel> delRoom(int roomId, int user_id);
         Task<GetRoomResModel> getRoomForFranchiseVerfication(GetRoomsReqModel req);
     }
 }

@@ -12,14 +12,16 @@ namespace BookingApp.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Existing rooms get owner_id 0, so the foreign key added below only succeeds if
-            // R_Room is empty or U_User holds a row with user_id 0.
+            // Existing rooms get their creator as owner, so the foreign key added below finds a
+            // user for each of them.
             migrationBuilder.AddColumn<int>(
                 name: "owner_id",
                 table: "R_Room",
                 type: "int",
                 nullable: false,
                 defaultValue: 0);
+
+            migrationBuilder.Sql("UPDATE R_Room SET owner_id = created_by");
 
             migrationBuilder.CreateIndex(
                 name: "IX_R_Room_owner_id",

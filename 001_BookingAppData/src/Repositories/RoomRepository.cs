@@ -166,10 +166,15 @@ namespace BookingApp.Data.Repositories
                 {
                     _context.RRoomFacilities.Remove(obj);
                     _context.SaveChanges();
+                    res.Status = true;
+                    res.Message = "Facility deleted successfully";
+                    res.ExtraMessage = obj.RoomId.ToString();
                 }
-                res.Status = true;
-                res.Message = "Facility deleted successfully";
-                res.ExtraMessage = obj.RoomId.ToString();
+                else
+                {
+                    res.Status = false;
+                    res.Message = "Facility not found";
+                }
             }
             catch (Exception ex)
             {
@@ -179,21 +184,26 @@ namespace BookingApp.Data.Repositories
             return Task.FromResult(res);
         }
 
-        public Task<BaseResponseModel> delRoom(int roomId)
+        public Task<BaseResponseModel> delRoom(int roomId, int user_id)
         {
             BaseResponseModel res = new BaseResponseModel();
             try
             {
                 var obj = _context.RRooms.Find(roomId);
-                if (obj != null)
+                if (obj != null && (obj.OwnerId == user_id || obj.CreatedBy == user_id))
                 {
                     obj.IsDeleted = true;
                     obj.ModifiedAt = DateTime.Now;
                     _context.SaveChanges();
+                    res.Status = true;
+                    res.Message = "Room deleted successfully";
+                    res.ExtraMessage = obj.RoomId.ToString();
                 }
-                res.Status = true;
-                res.Message = "Room deleted successfully";
-                res.ExtraMessage = obj.RoomId.ToString();
+                else
+                {
+                    res.Status = false;
+                    res.Message = "Room not found";
+                }
             }
             catch (Exception ex)
             {
@@ -333,6 +343,7 @@ namespace BookingApp.Data.Repositories
                     item.ModifiedAt = x.ModifiedAt;
                     item.CreatedBy = x.CreatedBy;
                     item.Franchise = x.Franchise;
+                    item.OwnerId = x.OwnerId;
                     item.PricePerNight = x.PricePerNight;
                     var address = getAddressResModel(x.OwnerId).Result;
                     item.UserAddress = address.data;
@@ -715,27 +726,27 @@ namespace BookingApp.Data.Repositories
                     var nearbyCount = _context.RRoomNearbyPlaces.Where(x => x.RoomId == roomId).Count(); 
                     var facilityCount = _context.RRoomFacilities.Where (x => x.RoomId == roomId).Count();  
                     var galleryCount = _context.RRoomGalleries.Where(x => x.RoomId == roomId).Count();
-                    if (obj.PricePerNight < 1000)
+                    if (status && obj.PricePerNight < 1000)
                     {
                         res.Status = false;
                         res.Message = "Min price should be 1000 per night.";
                     }
-                    else if (obj.RoomSize < 50)
+                    else if (status && obj.RoomSize < 50)
                     {
                         res.Status = false;
                         res.Message = "Min room size should be 50 sq feet.";
                     }
-                    else if (nearbyCount < 1)
+                    else if (status && nearbyCount < 1)
                     {
                         res.Status = false;
                         res.Message = "Please add min 1 nearby place.";
                     }
-                    else if (facilityCount < 5)
+                    else if (status && facilityCount < 5)
                     {
                         res.Status = false;
                         res.Message = "Please add min 5 amenities.";
                     }
-                    else if (galleryCount < 3)
+                    else if (status && galleryCount < 3)
                     {
                         res.Status = false;
                         res.Message = "Please add min 3 pictures.";

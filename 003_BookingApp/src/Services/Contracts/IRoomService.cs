@@ -69,7 +69,7 @@ namespace BookingApp.Services.Contracts
         /// </summary>
         Task<GetRoomNearbyPlacesResModel> getRoomNearbyPlaces(int userId);
         Task<BaseResponseModel> delRoomNearbyPlace(int nearbyId);
-        Task<BaseResponseModel> delRoom(int roomId);
+        Task<BaseResponseModel> delRoom(int roomId, int user_id);
         
 
         /// <summary>

@@ -55,9 +55,9 @@ namespace BookingApp.Services.Services
             return _roomRepository.delFacility(facilityId);
         }
 
-        public Task<BaseResponseModel> delRoom(int roomId)
+        public Task<BaseResponseModel> delRoom(int roomId, int user_id)
         {
-            return _roomRepository.delRoom(roomId);
+            return _roomRepository.delRoom(roomId, user_id);
         }
 
         /// <summary>

@@ -37,7 +37,6 @@ namespace BookingApp.Repositories.Repositories
                 userViewModel.Mobile = user.Mobile;
                 userViewModel.IsMobileVerified = user.IsMobileVerified;
                 userViewModel.LastMobileVerAt = user.LastMobileVerAt;
-                userViewModel.Password = user.Password;
                 userViewModel.UserType = user.UserType;
                 userViewModel.Logo = user.Logo;
                 userViewModel.Gender = user.Gender;
@@ -86,7 +85,7 @@ namespace BookingApp.Repositories.Repositories
             }
             else
             {
-                return null;
+                return Task.FromResult<Common.Entities.Dtos.UserViewModel>(null);
             }
         }
 

@@ -92,7 +92,7 @@ namespace BookingApp.Repositories.Repositories
 
             try
             {
-                var existingUser = _context.UUsers.Where(x => x.Email == req.Email).FirstOrDefault();
+                var existingUser = _context.UUsers.Where(x => x.Email == req.Email).OrderBy(x => x.IsDeleted).FirstOrDefault();
 
                 bool valid_password = _passwordHelper.VerifyPassword(existingUser == null ? "sd" : existingUser.Password, req.Password);
                 
@@ -141,7 +141,6 @@ namespace BookingApp.Repositories.Repositories
                     userViewModel.Mobile = existingUser.Mobile;
                     userViewModel.IsMobileVerified = existingUser.IsMobileVerified;
                     userViewModel.LastMobileVerAt = existingUser.LastMobileVerAt;
-                    userViewModel.Password = existingUser.Password;
                     userViewModel.UserType = existingUser.UserType;
                     userViewModel.Logo = existingUser.Logo;
                     userViewModel.Gender = existingUser.Gender;
@@ -211,6 +210,7 @@ namespace BookingApp.Repositories.Repositories
                     if (user.Email != req.Email)
                     {
                         user.IsEmailVerified = false;
+                        user.Email = req.Email ?? user.Email;
                     }
 
                     if (!req.Name.IsNullOrEmpty())
@@ -405,7 +405,6 @@ namespace BookingApp.Repositories.Repositories
                 address.Lng = req.Lng;
                 address.AddressTitle = req.AddressTitle;
                 address.AdressDetail = req.AdressDetail;
-                address.CreatedAt = DateTime.Now;
                 address.ModifiedAt = DateTime.Now;
 
                 _context.SaveChanges();
@@ -651,7 +650,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("is_mobile_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_mobile_verified"])))
                             user.IsMobileVerified = Convert.ToBoolean(dataRow["is_mobile_verified"]);
                         user.Name = Convert.ToString(dataRow["name"]);
-                        user.UserId = Convert.ToInt16(dataRow["user_id"]);
+                        user.UserId = Convert.ToInt32(dataRow["user_id"]);
                         if (result.Columns.Contains("is_email_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_email_verified"])))
                             user.IsEmailVerified = Convert.ToBoolean(dataRow["is_email_verified"]);
                         if (result.Columns.Contains("last_email_verified_at") && !string.IsNullOrEmpty(Convert.ToString(dataRow["last_email_verified_at"])))
@@ -670,7 +669,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("dob") && !string.IsNullOrEmpty(Convert.ToString(dataRow["dob"])))
                             user.Dob = Convert.ToDateTime(dataRow["dob"]);
                         if (result.Columns.Contains("Country") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Country"])))
-                            user.Country = Convert.ToInt16(dataRow["Country"]);
+                            user.Country = Convert.ToInt32(dataRow["Country"]);
                         if (result.Columns.Contains("Province") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Province"])))
                             user.Province = Convert.ToInt32(dataRow["Province"]);
                         if (result.Columns.Contains("Division") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Division"])))
@@ -684,7 +683,7 @@ namespace BookingApp.Repositories.Repositories
                         user.IsDeleted = Convert.ToBoolean(dataRow["is_deleted"]);
                         user.CreatedAt = Convert.ToDateTime(dataRow["created_at"]);
                         user.ModifiedAt = Convert.ToDateTime(dataRow["modified_at"]);
-                        totalCount = Convert.ToInt16(dataRow["TotalCount"]);
+                        totalCount = Convert.ToInt32(dataRow["TotalCount"]);
                         if (result.Columns.Contains("is_verfied") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_verfied"])))
                             user.IsVerfied = Convert.ToBoolean(dataRow["is_verfied"]);
                         if (result.Columns.Contains("verified_by") && !string.IsNullOrEmpty(Convert.ToString(dataRow["verified_by"])))
@@ -774,7 +773,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("is_mobile_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_mobile_verified"])))
                             user.IsMobileVerified = Convert.ToBoolean(dataRow["is_mobile_verified"]);
                         user.Name = Convert.ToString(dataRow["name"]);
-                        user.UserId = Convert.ToInt16(dataRow["user_id"]);
+                        user.UserId = Convert.ToInt32(dataRow["user_id"]);
                         if (result.Columns.Contains("is_email_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_email_verified"])))
                             user.IsEmailVerified = Convert.ToBoolean(dataRow["is_email_verified"]);
                         if (result.Columns.Contains("last_email_verified_at") && !string.IsNullOrEmpty(Convert.ToString(dataRow["last_email_verified_at"])))
@@ -793,7 +792,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("dob") && !string.IsNullOrEmpty(Convert.ToString(dataRow["dob"])))
                             user.Dob = Convert.ToDateTime(dataRow["dob"]);
                         if (result.Columns.Contains("Country") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Country"])))
-                            user.Country = Convert.ToInt16(dataRow["Country"]);
+                            user.Country = Convert.ToInt32(dataRow["Country"]);
                         if (result.Columns.Contains("Province") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Province"])))
                             user.Province = Convert.ToInt32(dataRow["Province"]);
                         if (result.Columns.Contains("Division") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Division"])))
@@ -807,7 +806,7 @@ namespace BookingApp.Repositories.Repositories
                         user.IsDeleted = Convert.ToBoolean(dataRow["is_deleted"]);
                         user.CreatedAt = Convert.ToDateTime(dataRow["created_at"]);
                         user.ModifiedAt = Convert.ToDateTime(dataRow["modified_at"]);
-                        totalCount = Convert.ToInt16(dataRow["TotalCount"]);
+                        totalCount = Convert.ToInt32(dataRow["TotalCount"]);
                         if (result.Columns.Contains("is_verfied") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_verfied"])))
                             user.IsVerfied = Convert.ToBoolean(dataRow["is_verfied"]);
                         if (result.Columns.Contains("verified_by") && !string.IsNullOrEmpty(Convert.ToString(dataRow["verified_by"])))
@@ -903,7 +902,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("parent_id") && !string.IsNullOrEmpty(Convert.ToString(dataRow["parent_id"])))
                             user.parent_id = Convert.ToInt32(dataRow["parent_id"]);
                         user.Name = Convert.ToString(dataRow["name"]);
-                        user.UserId = Convert.ToInt16(dataRow["user_id"]);
+                        user.UserId = Convert.ToInt32(dataRow["user_id"]);
                         if (result.Columns.Contains("is_email_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_email_verified"])))
                             user.IsEmailVerified = Convert.ToBoolean(dataRow["is_email_verified"]);
                         if (result.Columns.Contains("last_email_verified_at") && !string.IsNullOrEmpty(Convert.ToString(dataRow["last_email_verified_at"])))
@@ -922,7 +921,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("dob") && !string.IsNullOrEmpty(Convert.ToString(dataRow["dob"])))
                             user.Dob = Convert.ToDateTime(dataRow["dob"]);
                         if (result.Columns.Contains("Country") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Country"])))
-                            user.Country = Convert.ToInt16(dataRow["Country"]);
+                            user.Country = Convert.ToInt32(dataRow["Country"]);
                         if (result.Columns.Contains("Province") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Province"])))
                             user.Province = Convert.ToInt32(dataRow["Province"]);
                         if (result.Columns.Contains("Division") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Division"])))
@@ -936,7 +935,7 @@ namespace BookingApp.Repositories.Repositories
                         user.IsDeleted = Convert.ToBoolean(dataRow["is_deleted"]);
                         user.CreatedAt = Convert.ToDateTime(dataRow["created_at"]);
                         user.ModifiedAt = Convert.ToDateTime(dataRow["modified_at"]);
-                        totalCount = Convert.ToInt16(dataRow["TotalCount"]);
+                        totalCount = Convert.ToInt32(dataRow["TotalCount"]);
                         if (result.Columns.Contains("is_verfied") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_verfied"])))
                             user.IsVerfied = Convert.ToBoolean(dataRow["is_verfied"]);
                         if (result.Columns.Contains("verified_by") && !string.IsNullOrEmpty(Convert.ToString(dataRow["verified_by"])))
@@ -1063,7 +1062,7 @@ namespace BookingApp.Repositories.Repositories
                         if (result.Columns.Contains("is_mobile_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_mobile_verified"])))
                             user.IsMobileVerified = Convert.ToBoolean(dataRow["is_mobile_verified"]);
                         user.Name = Convert.ToString(dataRow["name"]);
-                        user.UserId = Convert.ToInt16(dataRow["user_id"]);
+                        user.UserId = Convert.ToInt32(dataRow["user_id"]);
                         if (result.Columns.Contains("is_email_verified") && !string.IsNullOrEmpty(Convert.ToString(dataRow["is_email_verified"])))
                             user.IsEmailVerified = Convert.ToBoolean(dataRow["is_email_verified"]);
                         if (result.Columns.Contains("last_email_verified_at") && !string.IsNullOrEmpty(Convert.ToString(dataRow["last_email_verified_at"])))
@@ -1083,7 +1082,7 @@ namespace BookingApp.Repositories.Repositories
                             user.Dob = Convert.ToDateTime(dataRow["dob"]);
                         if (result.Columns.Contains("Country") && !string.IsNullOrEmpty(Convert.ToString(dataRow["Country"])))
                         {
-                            user.Country = Convert.ToInt16(dataRow["Country"]);
+                            user.Country = Convert.ToInt32(dataRow["Country"]);
                             user.CountryName = Convert.ToString(dataRow["CountryName"]);
                         }
                              
