@@ -570,10 +570,15 @@ namespace BookingApp.Data.Repositories
                 {                  
                     obj.AdditionalCharges = req.AdditionalCharges;
                     _context.SaveChanges();
+                    res.Status = true;
+                    res.Message = "Room Facility updated successfully";
+                    res.ExtraMessage = obj.RoomId.ToString();
                 }
-                res.Status = true;
-                res.Message = "Room Facility updated successfully";
-                res.ExtraMessage = obj.RoomId.ToString();
+                else
+                {
+                    res.Status = false;
+                    res.Message = "Facility not found";
+                }
             }
             catch (Exception ex)
             {
