@@ -25,10 +25,10 @@ namespace BookingApp.Controllers
         private IVehicleService _service;
         private readonly ILogger<PubController> _logger;
         private readonly Microsoft.Extensions.Configuration.IConfiguration Configuration;
-        public VehicleController(ILogger<PubController> logger, IVehicleService roomService, Microsoft.Extensions.Configuration.IConfiguration configuration, ICommonService commonService, IWebHostEnvironment webHostEnvironment) : base(configuration, commonService, webHostEnvironment)
+        public VehicleController(ILogger<PubController> logger, IVehicleService vehicleService, Microsoft.Extensions.Configuration.IConfiguration configuration, ICommonService commonService, IWebHostEnvironment webHostEnvironment) : base(configuration, commonService, webHostEnvironment)
         {
             _logger = logger;
-            _service = roomService;
+            _service = vehicleService;
             Configuration = configuration;
         }
 

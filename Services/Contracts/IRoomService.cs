@@ -64,10 +64,7 @@ namespace BookingApp.Services.Contracts
         Task<BaseResponseModel> delFacility(int facilityId);
 
         Task<BaseResponseModel> createRoomNearbyPlace(RoomNearbyPlaceViewModel req);
-        /// <summary>
-        /// Keyed by a user id despite returning a room's nearby places.
-        /// </summary>
-        Task<GetRoomNearbyPlacesResModel> getRoomNearbyPlaces(int userId);
+        Task<GetRoomNearbyPlacesResModel> getRoomNearbyPlaces(int roomId);
         Task<BaseResponseModel> delRoomNearbyPlace(int nearbyId);
         Task<BaseResponseModel> delRoom(int roomId, int user_id);
         

@@ -43,11 +43,10 @@ namespace BookingApp.Services.Contracts
         Task<BaseResponseModel> delTripGallery(int galleryId);
 
         /// <summary>
-        /// The last parameter holds the trip id despite its name.
         /// The parameters follow the same positional order as the other gallery additions, with the
-        /// owning id last, although it is named as a vehicle id here.
+        /// owning id last.
         /// </summary>
-        Task<BaseResponseModel> AddTripGallery(string filePath, string caption, string filetype, int vehicleId);
+        Task<BaseResponseModel> AddTripGallery(string filePath, string caption, string filetype, int tripId);
 
         /// <summary>
         /// Status and activation are passed as independent flags.

@@ -55,7 +55,7 @@ namespace BookingApp.Services.Contracts
         /// Inspection images take the same positional order as gallery additions, with the vehicle
         /// id last.
         /// </summary>
-        Task<BaseResponseModel> AddVehicleInspectionImage(string message, string v_doc_type, string v, int vehicleId);
+        Task<BaseResponseModel> AddVehicleInspectionImage(string filePath, string caption, string filetype, int vehicleId);
         Task<BaseResponseModel> delVehicleInspectionImage(int id);
         Task<GetVehicleInspectionImagesResModel> getVehicleInspectionImages(int vehicleId);
 

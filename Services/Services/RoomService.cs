@@ -107,13 +107,9 @@ namespace BookingApp.Services.Services
             return _roomRepository.getRoomGallery(room_id);
         }
 
-        /// <summary>
-        /// The argument is a user id even though the result is a room's nearby places; it is passed
-        /// on unchanged.
-        /// </summary>
-        public Task<GetRoomNearbyPlacesResModel> getRoomNearbyPlaces(int userId)
+        public Task<GetRoomNearbyPlacesResModel> getRoomNearbyPlaces(int roomId)
         {
-            return _roomRepository.getRoomNearbyPlaces(userId);
+            return _roomRepository.getRoomNearbyPlaces(roomId);
         }
 
         /// <summary>

@@ -85,12 +85,9 @@ namespace BookingApp.Services.Services
             return _repository.delTripGallery(galleryId);
         }
 
-        /// <summary>
-        /// The last argument is named vehicleId but is the trip the gallery item belongs to.
-        /// </summary>
-        public Task<BaseResponseModel> AddTripGallery(string filePath, string caption, string filetype, int vehicleId)
+        public Task<BaseResponseModel> AddTripGallery(string filePath, string caption, string filetype, int tripId)
         {
-            return _repository.AddTripGallery(filePath, caption, filetype, vehicleId);
+            return _repository.AddTripGallery(filePath, caption, filetype, tripId);
         }
 
         /// <summary>

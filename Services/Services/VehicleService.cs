@@ -16,12 +16,9 @@ namespace BookingApp.Services.Services
     {
         private IVehicleRepository _repository;
 
-        /// <summary>
-        /// The parameter is named for rooms but holds the vehicle repository.
-        /// </summary>
-        public VehicleService(IVehicleRepository roomRepository)
+        public VehicleService(IVehicleRepository vehicleRepository)
         {
-            _repository = roomRepository;
+            _repository = vehicleRepository;
         }
 
         public Task<BaseResponseModel> createVehicle(VehicleDataModel req)
@@ -117,12 +114,12 @@ namespace BookingApp.Services.Services
         }
 
         /// <summary>
-        /// The arguments go on in this order as message, v_doc_type, v and vehicle id; since three
-        /// are strings, mixing them up still compiles.
+        /// The arguments go on in this order as file path, caption, file type and vehicle id; since
+        /// three are strings, mixing them up still compiles.
         /// </summary>
-        public Task<BaseResponseModel> AddVehicleInspectionImage(string message, string v_doc_type, string v, int vehicleId)
+        public Task<BaseResponseModel> AddVehicleInspectionImage(string filePath, string caption, string filetype, int vehicleId)
         {
-            return _repository.AddVehicleInspectionImage(message, v_doc_type, v, vehicleId);
+            return _repository.AddVehicleInspectionImage(filePath, caption, filetype, vehicleId);
         }
 
         public Task<BaseResponseModel> delVehicleInspectionImage(int id)
