@@ -232,7 +232,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -251,19 +251,19 @@ namespace BookingApp.Repositories.Repositories
                 // The nested loops read SProvinces, SDivisions and SCities through navigation
                 // properties, which are only populated if lazy loading is enabled; with lazy
                 // loading each level issues its own query per parent row.
-                foreach (var memory in countries)
+                foreach (var country in countries)
                 {
                     CountryViewModel vm = new CountryViewModel();
-                    vm.CountryId = memory.CountryId;
-                    vm.Flag = memory.Flag;
-                    vm.Name = memory.Name;
-                    vm.isActive = memory.IsActive;
+                    vm.CountryId = country.CountryId;
+                    vm.Flag = country.Flag;
+                    vm.Name = country.Name;
+                    vm.isActive = country.IsActive;
 
                     // The province, division and city lists built below are filled but never
                     // assigned to the view models, so the response carries only the country
                     // fields.
                     List<ProvinceViewModel> provinces = new List<ProvinceViewModel>();
-                    foreach (var prv in memory.SProvinces)
+                    foreach (var prv in country.SProvinces)
                     {
                         ProvinceViewModel p = new ProvinceViewModel();
                         p.ProvinceId = prv.ProvinceId;
@@ -302,7 +302,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -348,7 +348,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -400,7 +400,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -501,7 +501,7 @@ namespace BookingApp.Repositories.Repositories
                 // A database error also returns Status false, which a caller cannot tell apart
                 // from "email doesn't exist" without reading Message.
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -535,7 +535,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -565,7 +565,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -594,7 +594,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
