@@ -46,8 +46,7 @@ namespace BookingApp.Controllers
 
             GetUserResModel res = new GetUserResModel();
 
-            var res_ = await _userService.getUsers(req);
-            res = res_;
+            res = await _userService.getUsers(req);
 
 
             return Ok(res);
@@ -59,8 +58,7 @@ namespace BookingApp.Controllers
 
 
             GetUserResModel res = new GetUserResModel();
-            var res_ = await _userService.getUsersByCreatedId(req);
-            res = res_;
+            res = await _userService.getUsersByCreatedId(req);
 
 
             return Ok(res);
@@ -72,8 +70,7 @@ namespace BookingApp.Controllers
 
 
             GetUserResModel res = new GetUserResModel();
-            var res_ = await _userService.getMerchantsByFranchiseId(req);
-            res = res_;
+            res = await _userService.getMerchantsByFranchiseId(req);
 
 
             return Ok(res);
@@ -85,8 +82,7 @@ namespace BookingApp.Controllers
 
             GetUserResModel res = new GetUserResModel();
 
-            var res_ = await _userService.getUserById(user_id);
-            res = res_;
+            res = await _userService.getUserById(user_id);
 
 
             return Ok(res);
@@ -99,8 +95,7 @@ namespace BookingApp.Controllers
             req.UserType = 1002;
             req.UserId = UserId;
 
-            BaseResponseModel obj = await _userService.createUser(req);
-            res = obj;
+            res = await _userService.createUser(req);
             return Ok(res);
         }
         [HttpPost]
@@ -111,8 +106,7 @@ namespace BookingApp.Controllers
             req.UserType = 1003;
             req.UserId = UserId;
 
-            BaseResponseModel obj = await _userService.createUser(req);
-            res = obj;
+            res = await _userService.createUser(req);
             return Ok(res);
         }
         [HttpPost]
@@ -123,8 +117,7 @@ namespace BookingApp.Controllers
             req.UserType = 1004;
             req.UserId = UserId;
             // Perform data update by calling the service
-            BaseResponseModel obj = await _userService.createUser(req);
-            res = obj;
+            res = await _userService.createUser(req);
             return Ok(res);
         }
 
@@ -136,8 +129,7 @@ namespace BookingApp.Controllers
 
 
             // Perform data update by calling the service
-            BaseResponseModel obj = await _userService.UpdateUserActiveStatus(req);
-            res = obj;
+            res = await _userService.UpdateUserActiveStatus(req);
 
             return Ok(res);
 
@@ -151,8 +143,7 @@ namespace BookingApp.Controllers
 
 
             // Perform data update by calling the service
-            BaseResponseModel obj = await _userService.changePassword(req, req.UserId);
-            res = obj;
+            res = await _userService.changePassword(req, req.UserId);
 
             return Ok(res);
 
@@ -166,8 +157,7 @@ namespace BookingApp.Controllers
             BaseResponseModel res = new BaseResponseModel();
 
             // Call the service method
-            BaseResponseModel obj = await _userService.DeleteUser(user_id);
-            res = obj;
+            res = await _userService.DeleteUser(user_id);
             return Ok(res);
         }
 
@@ -199,13 +189,12 @@ namespace BookingApp.Controllers
             }
 
 
-            BaseResponseModel fileRes = (SaveImageFile(req.File, req.UserId, Common.Const.Constants.Folders.ProfileImages.ToString()));
+            BaseResponseModel fileRes = SaveImageFile(req.File, req.UserId, Common.Const.Constants.Folders.ProfileImages.ToString());
 
             if (fileRes.Status)
             {
 
-                var res_ = await _userService.SaveLogo(fileRes.Message, req.UserId);
-                res = res_;
+                res = await _userService.SaveLogo(fileRes.Message, req.UserId);
                 res.ExtraMessage = fileRes.Message;
                 return Ok(res);
             }
@@ -232,8 +221,7 @@ namespace BookingApp.Controllers
 
 
             // Perform data update by calling the service
-            var response = await _userService.UpdateProfile(req, UserId);
-            res = response;
+            res = await _userService.UpdateProfile(req, UserId);
 
             return Ok(res);
 
@@ -258,8 +246,7 @@ namespace BookingApp.Controllers
             {
                 UserId = getLoggedinUserId();
             }
-            var res_ = await _userService.createAddress(req, UserId);
-            res = res_;
+            res = await _userService.createAddress(req, UserId);
             return Ok(res);
         }
 
@@ -276,8 +263,7 @@ namespace BookingApp.Controllers
 
             int UserId = getLoggedinUserId();
 
-            var res_ = await _userService.updateAddress(req, UserId);
-            res = res_;
+            res = await _userService.updateAddress(req, UserId);
             return Ok(res);
         }
 
@@ -290,8 +276,7 @@ namespace BookingApp.Controllers
 
             int UserId = getLoggedinUserId();
 
-            var res_ = await _userService.delAddress(AddressId, UserId);
-            res = res_;
+            res = await _userService.delAddress(AddressId, UserId);
             return Ok(res);
         }
         [HttpGet]
@@ -304,8 +289,7 @@ namespace BookingApp.Controllers
                 UserId = getLoggedinUserId();
             }
 
-            var res_ = await _userService.getAddress(UserId);
-            res = res_;
+            res = await _userService.getAddress(UserId);
 
 
             return Ok(res);
@@ -316,8 +300,7 @@ namespace BookingApp.Controllers
         {
             BookingApp.Common.Entities.ResModel.Address.GetAddressResModel res = new BookingApp.Common.Entities.ResModel.Address.GetAddressResModel();
 
-            var res_ = await _userService.getAddress(id);
-            res = res_;
+            res = await _userService.getAddress(id);
 
 
             return Ok(res);
@@ -351,11 +334,10 @@ namespace BookingApp.Controllers
             }
 
 
-            BaseResponseModel fileRes = (SaveImageFile(req.File, req.UserId, Common.Const.Constants.Folders.MerchantImages.ToString()));
+            BaseResponseModel fileRes = SaveImageFile(req.File, req.UserId, Common.Const.Constants.Folders.MerchantImages.ToString());
             if (fileRes.Status)
             {
-                var res_ = await _userService.AddGallery(fileRes.Message, req.v_doc_type, "Image", req.UserId);
-                res = res_;
+                res = await _userService.AddGallery(fileRes.Message, req.v_doc_type, "Image", req.UserId);
                 res.ExtraMessage = fileRes.Message;
                 return Ok(res);
             }
@@ -374,8 +356,7 @@ namespace BookingApp.Controllers
 
             int UserId = getLoggedinUserId();
 
-            var res_ = await _userService.delMchGallery(galleryId, UserId);
-            res = res_;
+            res = await _userService.delMchGallery(galleryId, UserId);
             return Ok(res);
         }
 
@@ -386,8 +367,7 @@ namespace BookingApp.Controllers
 
 
 
-            var res_ = await _userService.getMchGallery(id);
-            res = res_;
+            res = await _userService.getMchGallery(id);
 
 
             return Ok(res);

@@ -44,8 +44,7 @@ namespace BookingApp.Controllers
         public async Task<IActionResult> IsEmailExist(string email)
         {
             BaseResponseModel res = new BaseResponseModel();
-            var res_ = await _utilsService.isEmailExist(email);
-            res = res_;
+            res = await _utilsService.isEmailExist(email);
             return Ok(res);
         }
 
@@ -55,8 +54,7 @@ namespace BookingApp.Controllers
         {
             GetCountryResModel res = new GetCountryResModel();
 
-            var res_ = await _utilsService.getCountries();
-            res = res_;
+            res = await _utilsService.getCountries();
 
 
             return Ok(res);
@@ -66,8 +64,7 @@ namespace BookingApp.Controllers
         {
             GetProvinceResModel res = new GetProvinceResModel();
 
-            var res_ = await _utilsService.getProvince(id);
-            res = res_;
+            res = await _utilsService.getProvince(id);
 
 
             return Ok(res);
@@ -77,8 +74,7 @@ namespace BookingApp.Controllers
         {
             GetDivisionResModel res = new GetDivisionResModel();
 
-            var res_ = await _utilsService.getDivisions(id);
-            res = res_;
+            res = await _utilsService.getDivisions(id);
 
 
             return Ok(res);
@@ -89,8 +85,7 @@ namespace BookingApp.Controllers
         {
             GetCitiesResModel res = new GetCitiesResModel();
 
-            var res_ = await _utilsService.getCities(id);
-            res = res_;
+            res = await _utilsService.getCities(id);
 
 
             return Ok(res);
@@ -101,8 +96,7 @@ namespace BookingApp.Controllers
         {
             GetCitiesResModel res = new GetCitiesResModel();
 
-            var res_ = await _utilsService.getAllCities();
-            res = res_;
+            res = await _utilsService.getAllCities();
 
 
             return Ok(res);
@@ -120,9 +114,7 @@ namespace BookingApp.Controllers
                 return Ok(res);
             }
 
-            int UserId = getLoggedinUserId();
-            var res_ = await _utilsService.addUpdateCountry(req);
-            res = res_;
+            res = await _utilsService.addUpdateCountry(req);
             return Ok(res);
         }
 
@@ -139,8 +131,7 @@ namespace BookingApp.Controllers
             }
 
 
-            var res_ = await _utilsService.addUpdateProvince(req);
-            res = res_;
+            res = await _utilsService.addUpdateProvince(req);
             return Ok(res);
         }
 
@@ -157,8 +148,7 @@ namespace BookingApp.Controllers
             }
 
 
-            var res_ = await _utilsService.addUpdateDivision(req);
-            res = res_;
+            res = await _utilsService.addUpdateDivision(req);
             return Ok(res);
         }
 
@@ -175,8 +165,7 @@ namespace BookingApp.Controllers
             }
 
 
-            var res_ = await _utilsService.addUpdateCity(req);
-            res = res_;
+            res = await _utilsService.addUpdateCity(req);
             return Ok(res);
         }
 
@@ -193,8 +182,7 @@ namespace BookingApp.Controllers
             }
 
 
-            var res_ = await _utilsService.delCity(id);
-            res = res_;
+            res = await _utilsService.delCity(id);
             return Ok(res);
         }
 
@@ -211,8 +199,7 @@ namespace BookingApp.Controllers
             }
 
 
-            var res_ = await _utilsService.delDiv(id);
-            res = res_;
+            res = await _utilsService.delDiv(id);
             return Ok(res);
         }
 
@@ -221,8 +208,7 @@ namespace BookingApp.Controllers
         {
             GetBussinessTypeResModel res = new GetBussinessTypeResModel();
 
-            var res_ = await _utilsService.getBussinessTypes();
-            res = res_;
+            res = await _utilsService.getBussinessTypes();
             return Ok(res);
         }
 
@@ -231,8 +217,7 @@ namespace BookingApp.Controllers
         {
             GetBedTypesResModel res = new GetBedTypesResModel();
 
-            var res_ = await _utilsService.getBedTypes();
-            res = res_;
+            res = await _utilsService.getBedTypes();
             return Ok(res);
         }
         [HttpGet]
@@ -240,8 +225,7 @@ namespace BookingApp.Controllers
         {
             GetRoomTypesResModel res = new GetRoomTypesResModel();
 
-            var res_ = await _utilsService.getRoomTypes();
-            res = res_;
+            res = await _utilsService.getRoomTypes();
             return Ok(res);
         }
 
@@ -250,8 +234,7 @@ namespace BookingApp.Controllers
         {
             Common.Models.GetCitiesWithNumberOfStaysResModel res = new Common.Models.GetCitiesWithNumberOfStaysResModel();
 
-            var res_ = await _utilsService.GetCitiesWithNumberOfStays();
-            res = res_;
+            res = await _utilsService.GetCitiesWithNumberOfStays();
             return Ok(res);
         }
 
@@ -260,8 +243,7 @@ namespace BookingApp.Controllers
         {
             Common.Models.GetFacilitiesByCategoryResModel res = new Common.Models.GetFacilitiesByCategoryResModel();
 
-            var res_ = await _utilsService.GetFacilitiesByCategory(catId);
-            res = res_;
+            res = await _utilsService.GetFacilitiesByCategory(catId);
             return Ok(res);
         }
 
@@ -273,8 +255,7 @@ namespace BookingApp.Controllers
         {
             GetCitiesResModel res = new GetCitiesResModel();
 
-            var res_ = await _utilsService.getAllCitiesByFlag(flag);
-            res = res_;
+            res = await _utilsService.getAllCitiesByFlag(flag);
 
 
             return Ok(res);
@@ -286,8 +267,7 @@ namespace BookingApp.Controllers
         {
             BookingApp.ApplicationServices.Contracts.GetTripBookingTypesResModel res = new ApplicationServices.Contracts.GetTripBookingTypesResModel();
 
-            var res_ = await _utilsService.getTripBookingTypes();
-            res = res_;
+            res = await _utilsService.getTripBookingTypes();
             return Ok(res);
         }
 
@@ -296,8 +276,7 @@ namespace BookingApp.Controllers
         {
             BookingApp.ApplicationServices.Contracts.GetTripCategoriesResModel res = new ApplicationServices.Contracts.GetTripCategoriesResModel();
 
-            var res_ = await _utilsService.getTripCategories();
-            res = res_;
+            res = await _utilsService.getTripCategories();
             return Ok(res);
         }
 
@@ -306,8 +285,7 @@ namespace BookingApp.Controllers
         {
             BookingApp.ApplicationServices.Contracts.GetTripAllFacilitiesResModel res = new ApplicationServices.Contracts.GetTripAllFacilitiesResModel();
 
-            var res_ = await _utilsService.getTripAllFacilities();
-            res = res_;
+            res = await _utilsService.getTripAllFacilities();
             return Ok(res);
         }
 

@@ -277,7 +277,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -402,7 +402,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -449,7 +449,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -481,7 +481,7 @@ namespace BookingApp.Data.Repositories
                         AdditionalCharges = f.AdditionalCharges
                     }).ToList()
                 })
-                .ToList(); ;
+                .ToList();
                 res.Status = true;
                 res.data = list;
 
@@ -518,7 +518,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -547,7 +547,6 @@ namespace BookingApp.Data.Repositories
                     }
                 }
 
-                res.data= response;
                 res.Status= true;
                 res.data = response;
 
@@ -849,7 +848,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -880,7 +879,7 @@ namespace BookingApp.Data.Repositories
             {
 
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -929,7 +928,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }

@@ -437,7 +437,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }

@@ -330,7 +330,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }
@@ -460,7 +460,7 @@ namespace BookingApp.Data.Repositories
             catch (Exception ex)
             {
                 res.Status = false;
-                res.Message = ex.Message.ToString();
+                res.Message = ex.Message;
             }
             return Task.FromResult(res);
         }

@@ -374,7 +374,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -415,7 +415,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -477,7 +477,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -524,7 +524,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -552,7 +552,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -582,7 +582,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -617,7 +617,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -1014,7 +1014,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
@@ -1036,7 +1036,7 @@ namespace BookingApp.Repositories.Repositories
             catch (Exception ex)
             {
                 response.Status = false;
-                response.Message = ex.Message.ToString();
+                response.Message = ex.Message;
             }
 
             return Task.FromResult(response);
