@@ -17,12 +17,9 @@ namespace BookingApp.Services.Services
     {
         private ITripRepository _repository;
 
-        /// <summary>
-        /// The parameter is named for rooms but holds the trip repository.
-        /// </summary>
-        public TripService(ITripRepository roomRepository)
+        public TripService(ITripRepository tripRepository)
         {
-            _repository = roomRepository;
+            _repository = tripRepository;
         }
 
         /// <summary>
